@@ -1,0 +1,11 @@
+namespace DataStruct
+{
+    /// <summary>
+    /// Positional values, with PayMent = 0.
+    /// </summary>
+    public enum PayType
+    {
+        PayMent,
+        Draw
+    }
+}

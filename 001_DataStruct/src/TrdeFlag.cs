@@ -1,0 +1,11 @@
+namespace DataStruct
+{
+    /// <summary>
+    /// Open = 0, Close = 1 are sent as ints.
+    /// </summary>
+    public enum TrdeFlag
+    {
+        Open = 0,
+        Close = 1
+    }
+}
