@@ -242,6 +242,39 @@ namespace DataStruct
         VC_Cond_List2=1010+200,
         #endregion
 
+        #region 行情与交易客户端
+        /// <summary>
+        /// Client quote and trade codes, appended from 0x3001.
+        /// </summary>
+        GETKLINE = 0x3001,
+        ReqTStockHistoryData = GETKLINE,
+        GET_NOTICMSG = 0x3002,
+        MARKET_GET = 0x3003,
+        OFFERHQ = 0x3004,
+        PUSHHQTAP = 0x3005,
+        PUSHOFFER = 0x3006,
+        PUSHOFFERLIST = 0x3007,
+        ReqTAllBoardData = 0x3008,
+        STOCKCLASS_LIST = 0x3009,
+        TIMEUPDATE = 0x300A,
+        UPDATE_STOCK_V4 = 0x300B,
+        ClientSetUser = 0x300C,
+        m_ContrctList = 0x300D,
+        m_EVENTORDERS = 0x300E,
+        m_EVENTORDERS_FS = 0x300F,
+        m_QUOTE = 0x3010,
+        m_addgit = 0x3011,
+        m_conand = 0x3012,
+        m_entrust = 0x3013,
+        m_entrustchange = 0x3014,
+        m_git = 0x3015,
+        m_gitchange = 0x3016,
+        m_gitupdate = 0x3017,
+        m_info = 0x3018,
+        m_loit_profit_delete = 0x3019,
+        m_loit_profit_list = 0x301A,
+        #endregion
+
 
     }
 }

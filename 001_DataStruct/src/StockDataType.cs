@@ -10,5 +10,10 @@ namespace DataStruct
         dtFs = 2,
         dtTick = 3,
         dtAllTick = 4,
+        Second = 5,
+        tMinute = dtFs,
+        Minute = dtFs,
+        tTick = dtTick,
+        Tick = dtTick,
     }
 }

@@ -6,6 +6,8 @@ namespace DataStruct
     public enum TrdeFlag
     {
         Open = 0,
-        Close = 1
+        Close = 1,
+        OffSet = 2,
+        Deposit = 3
     }
 }
