@@ -6,7 +6,7 @@ export MONO_IOMAP=all
 dotnet build tests/Tests.csproj -c Release -nologo -v q || exit 1
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 OUT=tests/bin/Release/net48
-xvfb-run -a mono "$RUNNER" "$OUT/Tests.dll" -noshadow -parallel none -xml "$OUT/results.xml" 2>&1 | tee "$OUT/results.txt"
+timeout 1800 xvfb-run -a mono "$RUNNER" "$OUT/Tests.dll" -noshadow -parallel none -xml "$OUT/results.xml" 2>&1 | tee "$OUT/results.txt"
 rc=${PIPESTATUS[0]}
 python3 - "$OUT/results.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET

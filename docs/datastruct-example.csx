@@ -1,0 +1,11 @@
+using System.Net; using System.Net.Sockets; using DataStruct;
+var listener = new TcpListener(IPAddress.Loopback, 0); listener.Start();
+int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+var recv = new StockRecv("127.0.0.1", port);
+var got = new System.Threading.ManualResetEvent(false);
+recv.RecvData += (data, cmd) => { Console.WriteLine((Command)cmd + ": " + System.Text.Encoding.UTF8.GetString(data)); got.Set(); };
+recv.Connect();
+var server = listener.AcceptTcpClient();
+byte[] frame = Zip.DatagramResolver("", System.Text.Encoding.UTF8.GetBytes("1,CME|2,HKEX"), (int)Command.MARKET_GET);
+server.GetStream().Write(frame, 0, frame.Length);
+got.WaitOne(5000); recv.Stop(); server.Close(); listener.Stop();
