@@ -2,8 +2,9 @@
 // A few markets with two contracts each (one market holds the "HKEX HSI" contracts that the
 // multi-chart board looks for); every contract's price is a seeded random walk that moves once a
 // second, and the walk leaves minute bars, day bars and ticks behind. At start the walk is run
-// backwards in time (400 days of day bars, then 3 days of minute bars up to now) so there are
-// older bars to page back through.
+// over the past (400 days of day bars, then 3 days of minute bars up to now) so there are
+// older bars to page back through; the last five minutes are walked second by second, so there
+// are ticks from the start.
 using System;
 using System.Collections.Generic;
 using DataStruct;
@@ -45,7 +46,9 @@ namespace StubServer
             Add(4, "德指", "FDAX", "EUR", 0.92, 0.5, 25, 1, 18500, "FDAX2406", "德指2406", "FDAX2409", "德指2409");
             Add(5, "小道指", "YM", "USD", 1, 1, 5, 0, 39000, "YM2406", "小道指2406", "YM2409", "小道指2409");
             foreach (Contract c in Contracts)
-                Build(c, now);
+                Build(c, now - 300);
+            for (long t = now - 299; t <= now; t++)
+                Step(t);
         }
 
         void Add(int id, string name, string code, string cur, double rate, double tick, double mult, int digit,
@@ -105,7 +108,7 @@ namespace StubServer
                 c.Days.Add(Bar(c, DayOf(first - d * 86400L + 43200), 0.006, (uint)c.Rnd.Next(20000, 90000)));
             for (long t = m0; t <= now; t += 60)
             {
-                DayInfo b = Bar(c, (int)t, 0.0005, (uint)c.Rnd.Next(5, 600));
+                DayInfo b = Bar(c, (int)t, 0.0003, (uint)c.Rnd.Next(5, 600));
                 c.Minutes.Add(b);
                 ToDay(c, b);
             }
