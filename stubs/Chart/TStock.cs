@@ -325,9 +325,9 @@ namespace FuturesClient
                 if (showTop)
                     g.DrawString(stkCode + " " + stkName + "  " + (showFs ? "分时" : stkWeek.Length > 0 ? stkWeek : "K线") + "  " + last
                         + (showFs ? "" : "  " + curgs.Name), f, Brushes.Yellow, 2, 1);
-                if (showFs) DrawFs(g, f, p, pw, grid);
-                else DrawK(g, f, p, pw, grid);
-                if (BoardW > 0) DrawBoard(g, f, new Rectangle(p.Right + 1, TopH, BoardW - 1, size.Height - TopH - 1), grid);
+                if (showFs) DrawFs(g, p, pw, grid);
+                else DrawK(g, p, pw, grid);
+                if (BoardW > 0) DrawBoard(g, new Rectangle(p.Right + 1, TopH, BoardW - 1, size.Height - TopH - 1), grid);
                 if (showTab && !showFs)
                 {
                     float x = p.X + 2;
@@ -356,7 +356,7 @@ namespace FuturesClient
             }
         }
 
-        private void SetScale(double[] lo, double[] hi, int from, int to, Rectangle r, Graphics g, Font f)
+        private void SetScale(double[] lo, double[] hi, int from, int to, Rectangle r, Graphics g)
         {
             mainRect = r;
             mainLo = double.MaxValue;
@@ -378,7 +378,7 @@ namespace FuturesClient
             }
         }
 
-        private void DrawFs(Graphics g, Font f, Rectangle p, float pw, Pen grid)
+        private void DrawFs(Graphics g, Rectangle p, float pw, Pen grid)
         {
             double[] c = FSGS[0].Values("close"), vol = FSGS[0].Values("vol");
             Rectangle main = p, vp = Rectangle.Empty;
@@ -391,7 +391,7 @@ namespace FuturesClient
             mainRect = main;
             fsStep = c.Length > 1 ? (float)main.Width / (c.Length - 1) : 0;
             if (c.Length == 0) return;
-            SetScale(c, c, 0, c.Length, main, g, f);
+            SetScale(c, c, 0, c.Length, main, g);
             if (preClose > -1E+06F)
                 using (Pen dp = new Pen(Color.Gray) { DashStyle = DashStyle.Dash }) g.DrawLine(dp, main.X, Y(preClose, main), main.Right, Y(preClose, main));
             PointF[] pts = new PointF[c.Length];
@@ -401,7 +401,7 @@ namespace FuturesClient
             if (vp.Height > 0) DrawVol(g, vol, 0, vol.Length, vp, Math.Max(fsStep, 1));
         }
 
-        private void DrawK(Graphics g, Font f, Rectangle p, float pw, Pen grid)
+        private void DrawK(Graphics g, Rectangle p, float pw, Pen grid)
         {
             double[] o = kgs.Values("open"), h = kgs.Values("high"), l = kgs.Values("low"), c = kgs.Values("close"), vol = kgs.Values("vol");
             int panes = Math.Max(0, techWindows - 1), ph = panes > 0 ? p.Height / (panes + 2) : 0;
@@ -412,7 +412,7 @@ namespace FuturesClient
             float bw = (float)barWidth;
             if (last > first)
             {
-                SetScale(ohlc ? l : c, ohlc ? h : c, first, last, main, g, f);
+                SetScale(ohlc ? l : c, ohlc ? h : c, first, last, main, g);
                 PointF[] pts = new PointF[last - first];
                 for (int i = first; i < last; i++)
                 {
@@ -453,7 +453,7 @@ namespace FuturesClient
             }
         }
 
-        private void DrawBoard(Graphics g, Font f, Rectangle r, Pen grid)
+        private void DrawBoard(Graphics g, Rectangle r, Pen grid)
         {
             g.DrawRectangle(grid, r);
             MiniTapAPIQuoteWhole q = MinTap;
