@@ -1,6 +1,5 @@
 namespace FuturesClient
 {
-    using HQForm;
     using DataStruct;
     using System;
     using System.Collections;

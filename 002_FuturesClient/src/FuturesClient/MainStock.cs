@@ -7,8 +7,6 @@ using System.Data;
 using System.Drawing.Printing;
 using System.Collections;
 using System.Windows.Forms;
-using StockExpress;
-using StockExpress.TQJfw;
 using MParray = System.Collections.Hashtable;
 
 namespace FuturesClient
@@ -16,7 +14,7 @@ namespace FuturesClient
     /// <summary>
     /// MainStock 股票行情分析系统
     /// </summary>
-    public partial class MainStock : DataStruct.ServerData
+    public partial class MainStock : ServerData
 	{
 		
 		private void timer2_Tick(object sender, EventArgs e)

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using ZXing;
 using DataStruct;
 using System.Collections.Generic;
 using System.Threading;
@@ -283,7 +282,7 @@ namespace FuturesClient.Froms
                 {
                     if (Config.git == null) { return; }
                     byte[] temdata = data;
-                    NewTapAPIQuoteWhole[] ntapq = null;
+                    MiniTapAPIQuoteWhole[] ntapq = null;
                     Funcoins.ByteToArray(temdata, ref ntapq);
                     if (ntapq != null)
                     {
