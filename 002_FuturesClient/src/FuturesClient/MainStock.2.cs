@@ -638,6 +638,9 @@ namespace FuturesClient
                 {
                     tsArray = new ToolStripSeparator[] { this.ts1, this.ts2, this.ts3, this.ts4, this.ts5, this.ts6, this.ts7, this.ts8 };
                     tbns = new ToolStripButton[] { this.qhbtn1, this.qhbtn2, this.qhbtn3, this.qhbtn4, this.qhbtn5, this.qhbtn6, this.qhbtn7, this.qhbtn8 };
+                    // A market list handled by DataProcess before the window opened has already
+                    // filled the drop-down; it is built again here, once.
+                    this.qhall.DropDownItems.Clear();
                     count = Base.marklist.Length;
                     for (i = 0; i < count; i++)
                     {

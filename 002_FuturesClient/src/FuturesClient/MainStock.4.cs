@@ -306,9 +306,13 @@ namespace FuturesClient
         private void test_Load(object sender, EventArgs e)
         {
             Translate(this);
+            // The quote area takes the room between the title bar and the status bar.
+            StockBoard.Dock = DockStyle.Fill;
             // The trading panel opens from the 交易 button.
             Trade.Visible = false;
             SP.Visible = false;
+            // The keyboard wizard opens when a key is typed.
+            GpKey.Visible = false;
         }
 
         private void ReLink_Tick(object sender, EventArgs e)
