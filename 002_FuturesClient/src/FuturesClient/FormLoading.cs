@@ -34,7 +34,7 @@ namespace FuturesClient
         public void Title(string text)
         {
             info.Text = global::Base.lg.GetText(text);
-            info.Refresh();
+            Refresh();
         }
     }
 }

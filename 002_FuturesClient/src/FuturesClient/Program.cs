@@ -32,6 +32,8 @@ namespace FuturesClient
             DateTime end = DateTime.Now.AddSeconds(20);
             while (Base.StockClient.Connect && (Base.StockBaseList == null || Base.data.Count == 0) && DateTime.Now < end)
             {
+                // The status the connection has reached (正在登录..., 请求市场, 请求码表, 码表成功).
+                Base.fm.Title(main.FConnect.Text);
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
