@@ -986,7 +986,9 @@ namespace FuturesClient
             this.pm12,
             this.toolStripMenuItem3,
             this.加入自选合约ToolStripMenuItem,
-            this.删除自选ToolStripMenuItem});
+            this.删除自选ToolStripMenuItem,
+            new System.Windows.Forms.ToolStripMenuItem("自选设置", null, this.zx_Click),
+            new System.Windows.Forms.ToolStripMenuItem("保存代码列表", null, this.save_Click)});
             this.pm1.Name = "pm1";
             this.pm1.Size = new System.Drawing.Size(125, 98);
             // 

@@ -949,9 +949,8 @@ namespace FuturesClient
             {
                 DataRow row = rows1[0];
                 row.BeginEdit();
-                // A new entry always gets position 1, not its line in the file; the real order
-                // comes back only when zxsetup_Click reloads the file.
-                row[自选] = 1;
+                // A new entry's position is its line in the file (the last one).
+                row[自选] = File.ReadAllLines(s).Length;
                 row.EndEdit();
             }
         }
