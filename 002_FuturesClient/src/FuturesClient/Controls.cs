@@ -151,5 +151,12 @@ namespace FuturesClient
         public int GetSmallChange() { return HorizontalScrollBar.SmallChange; }
         public int GetLargeChange() { return HorizontalScrollBar.LargeChange; }
         public int GetPostion() { return HorizontalScrollBar.Value; }
+
+        /// <summary>A key its KeyDown handler marked handled is not processed again (Mono's grid
+        /// would, e.g. Ctrl+Down after dView_KeyDown moved the row).</summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            return e.Handled || base.ProcessDataGridViewKey(e);
+        }
     }
 }

@@ -59,7 +59,7 @@ namespace FuturesClient
                     // moved row.
                     this.dt.AcceptChanges();
                     this.dView.Rows[num].Selected = false;
-                    this.dView.Rows[num + 1].Selected = true;
+                    this.dView.CurrentCell = this.dView.Rows[num + 1].Cells[this.代码];
                     e.Handled = true;
                 }
                 // Ctrl+Up mirrors Ctrl+Down; the index > 0 check keeps the first row in place.
@@ -75,7 +75,7 @@ namespace FuturesClient
                     this.dt.Rows.InsertAt(row2, num - 1);
                     this.dt.AcceptChanges();
                     this.dView.Rows[num].Selected = false;
-                    this.dView.Rows[num - 1].Selected = true;
+                    this.dView.CurrentCell = this.dView.Rows[num - 1].Cells[this.代码];
                     e.Handled = true;
                 }
             }
