@@ -726,6 +726,7 @@ namespace FuturesClient
             this.Board.Name = "Board";
             this.Board.Size = new System.Drawing.Size(238, 190);
             this.Board.TabIndex = 20;
+            this.Board.Resize += new System.EventHandler(this.Board1_Resize);
             // 
             // panel1
             // 

@@ -12,6 +12,8 @@ namespace FuturesClient
         private void zx_Click(object sender, EventArgs e)
         {
             zxsetup_Click(sender, e);
+            // The watch list on show takes the new order and numbers.
+            if (this.CurMarket == -2) zxbtn_Click(sender, e);
         }
 
         private void zxbtn_Click(object sender, EventArgs e)
@@ -157,11 +159,13 @@ namespace FuturesClient
 
         private void Board1_Resize(object sender, EventArgs e)
         {
-            // The charts below the board take 3/10 of its height, the two of them half each; the
-            // index chart beside the board 35% of its width.
+            // Board1 and Board: the charts below the board take 3/10 of the height, the two of them
+            // half each; the index chart beside the board 35% of the width. The grid is as tall as
+            // Board: panel1 covers its bottom (its own horizontal scroll bar, replaced by hbar).
             this.b_borard.Height = this.Board1.ClientSize.Height * 3 / 10;
             this.stock3.Width = this.b_borard.ClientSize.Width / 2;
             this.stock1.Width = this.Board1.ClientSize.Width * 35 / 100;
+            this.dView.Height = this.Board.ClientSize.Height;
         }
 
         private void panel1_Resize(object sender, EventArgs e)
