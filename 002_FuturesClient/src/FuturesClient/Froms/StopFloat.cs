@@ -76,3 +76,29 @@ namespace FuturesClient.Froms
         }
     }
 }
+
+namespace FuturesClient
+{
+    public static partial class Config
+    {
+        /// <summary>
+        /// The local stop table: zyzs.xml in the working folder (written with its schema by
+        /// Funcoins.SaveDataTable), or an empty table with the columns the code reads.
+        /// </summary>
+        public static DataTable LoadZyzs()
+        {
+            DataTable t = new DataTable("zyzs");
+            if (System.IO.File.Exists("zyzs.xml"))
+            {
+                t.ReadXml("zyzs.xml");
+                return t;
+            }
+            t.Columns.Add("git_id", typeof(string));
+            t.Columns.Add("path", typeof(int));
+            t.Columns.Add("num", typeof(int));
+            t.Columns.Add("price_k", typeof(double));
+            t.Columns.Add("price_y", typeof(double));
+            return t;
+        }
+    }
+}

@@ -539,6 +539,7 @@ namespace FuturesClient.Froms
             AutoCond ac = new AutoCond(s);
             ac.ShowDialog();
             ac.Dispose();
+            set_zyzs();
         }
 
         private void garratixBtn9_Click(object sender, EventArgs e)
