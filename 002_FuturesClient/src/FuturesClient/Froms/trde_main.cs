@@ -283,7 +283,7 @@ namespace FuturesClient.Froms
                 {
                     if (Config.git == null) { return; }
                     byte[] temdata = data;
-                    NewTapAPIQuoteWhole[] ntapq = null;
+                    MiniTapAPIQuoteWhole[] ntapq = null;
                     Funcoins.ByteToArray(temdata, ref ntapq);
                     if (ntapq != null)
                     {
@@ -804,7 +804,7 @@ namespace FuturesClient.Froms
             get
             {
                 string[] s = { Command.m_addgit.ToString(), Command.m_ContrctList.ToString(), Command.m_loit_profit_list.ToString(),
-                               Command.m_entrust.ToString(),Command.m_gitupdate.ToString(),Command.m_git.ToString(),
+                               Command.m_entrust.ToString(),Command.m_gitupdate.ToString(),Command.m_gitchange.ToString(),Command.m_git.ToString(),
                                Command.m_conand.ToString(),Command.m_info.ToString(),Command.m_QUOTE.ToString(),
                                 Command.m_entrustchange.ToString()
                 };
@@ -896,6 +896,7 @@ namespace FuturesClient.Froms
 
         private void 刷新ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            Config.client.SendData("0", Command.m_git);
             Config.client.SendData("0", Command.m_entrust);
         }
 
@@ -1677,6 +1678,7 @@ namespace FuturesClient.Froms
             this.刷新ToolStripMenuItem1.Name = "刷新ToolStripMenuItem1";
             this.刷新ToolStripMenuItem1.Size = new System.Drawing.Size(124, 22);
             this.刷新ToolStripMenuItem1.Text = "刷新";
+            this.刷新ToolStripMenuItem1.Click += new System.EventHandler(this.刷新ToolStripMenuItem_Click);
             // 
             // 撤单ToolStripMenuItem
             // 
