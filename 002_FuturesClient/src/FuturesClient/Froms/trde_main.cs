@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using ZXing;
 using DataStruct;
 using System.Collections.Generic;
 using System.Threading;
