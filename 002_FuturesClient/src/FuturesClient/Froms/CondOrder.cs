@@ -150,6 +150,7 @@ namespace FuturesClient.Froms
             del = new Button();
             close = new Button();
             SuspendLayout();
+            grid.Name = "grid";
             grid.SetBounds(10, 10, 700, 230);
             grid.ReadOnly = true;
             grid.AllowUserToAddRows = false;
@@ -160,24 +161,31 @@ namespace FuturesClient.Froms
             l_mode.SetBounds(10, 253, 40, 20);
             mode.DropDownStyle = ComboBoxStyle.DropDownList;
             mode.Items.AddRange(new object[] { "价格条件", "持仓止损止盈" });
+            mode.Name = "mode";
             mode.SetBounds(50, 250, 110, 20);
             mode.SelectedIndexChanged += new EventHandler(mode_SelectedIndexChanged);
             l_target.SetBounds(170, 253, 40, 20);
             target.DropDownStyle = ComboBoxStyle.DropDownList;
+            target.Name = "target";
             target.SetBounds(210, 250, 200, 20);
             target.SelectedIndexChanged += new EventHandler(target_SelectedIndexChanged);
             path.DropDownStyle = ComboBoxStyle.DropDownList;
             path.Items.AddRange(new object[] { "买", "卖" });
+            path.Name = "path";
             path.SetBounds(420, 250, 60, 20);
             flag.DropDownStyle = ComboBoxStyle.DropDownList;
             flag.Items.AddRange(new object[] { "开仓", "平仓" });
+            flag.Name = "flag";
             flag.SetBounds(490, 250, 70, 20);
             l_price1.SetBounds(10, 288, 90, 20);
+            price1.Name = "price1";
             price1.SetBounds(100, 285, 110, 21);
             l_price2.SetBounds(220, 288, 100, 20);
+            price2.Name = "price2";
             price2.SetBounds(320, 285, 110, 21);
             l_num.Text = "数量";
             l_num.SetBounds(440, 288, 40, 20);
+            num.Name = "num";
             num.SetBounds(480, 285, 80, 21);
             foreach (NumericUpDown n in new NumericUpDown[] { price1, price2 })
             {
@@ -187,9 +195,11 @@ namespace FuturesClient.Froms
             num.Minimum = 1;
             num.Maximum = 100000;
             add.Text = "添加";
+            add.Name = "add";
             add.SetBounds(440, 320, 80, 28);
             add.Click += new EventHandler(add_Click);
             del.Text = "删除";
+            del.Name = "del";
             del.SetBounds(530, 320, 80, 28);
             del.Click += new EventHandler(del_Click);
             close.Text = "关闭";
