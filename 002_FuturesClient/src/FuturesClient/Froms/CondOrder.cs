@@ -58,7 +58,22 @@ namespace FuturesClient.Froms
         }
 
         static readonly string[] Cols = { "id", "contract_no", "c_start", "c_mode", "c_checkmode1", "c_price1", "c_price2", "c_num", "c_path", "c_flag", "creat_time" };
-        static readonly string[] Heads = { "编号", "合约", "等待中", "类型", "持仓", "触发/止损价", "委托/止盈价", "数量", "买卖", "开平", "时间" };
+        static readonly string[] Heads = { "编号", "合约", "状态", "类型", "持仓", "触发/止损价", "委托/止盈价", "数量", "买卖", "开平", "时间" };
+
+        /// <summary>The coded columns shown as words.</summary>
+        private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.Value == null || e.Value == DBNull.Value) return;
+            string col = grid.Columns[e.ColumnIndex].Name;
+            int v;
+            if (!int.TryParse(e.Value.ToString(), out v)) return;
+            if (col == "c_start") e.Value = GetText(v == 1 ? "等待" : "已执行");
+            else if (col == "c_mode") e.Value = GetText(v == 2 ? "持仓止损止盈" : "价格条件");
+            else if (col == "c_path") e.Value = GetText(v == 0 ? "买" : "卖");
+            else if (col == "c_flag") e.Value = GetText(v == (int)TrdeFlag.Open ? "开仓" : "平仓");
+            else return;
+            e.FormattingApplied = true;
+        }
 
         /// <summary>价格条件 lists the contracts, 持仓止损止盈 the open positions (id first).</summary>
         private void mode_SelectedIndexChanged(object sender, EventArgs e)
@@ -157,6 +172,7 @@ namespace FuturesClient.Froms
             grid.RowHeadersVisible = false;
             grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             grid.MultiSelect = false;
+            grid.CellFormatting += new DataGridViewCellFormattingEventHandler(grid_CellFormatting);
             l_mode.Text = "类型";
             l_mode.SetBounds(10, 253, 40, 20);
             mode.DropDownStyle = ComboBoxStyle.DropDownList;
