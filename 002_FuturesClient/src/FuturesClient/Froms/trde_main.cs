@@ -157,6 +157,7 @@ namespace FuturesClient.Froms
                             // keyong is the held quantity minus the locked quantity. A zero
                             // MaPrice keeps the existing average price.
                             row["keyong"] = gitchg.Num - gitchg.LockNum;
+                            row["lock_num"] = gitchg.LockNum;
                             if (gitchg.MaPrice != 0) { row["price"] = gitchg.MaPrice; }
                         }
                         else

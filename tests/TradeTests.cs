@@ -1,0 +1,261 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DataStruct;
+using FuturesClient;
+using FuturesClient.Froms;
+using OfficeOpenXml;
+using Xunit;
+
+/// <summary>The trading panel (T1-T6, T10): ClientMain and trde_main against the stub trade server.</summary>
+public class TradeTests : IDisposable
+{
+    static int port = 18300;
+    readonly StubServer.Server srv;
+    readonly string settings = Path.GetTempFileName(), oldSettings = XmlConfig.FileName;
+    ClientMain cm;
+
+    public TradeTests()
+    {
+        port += 2;
+        srv = new StubServer.Server(port, port + 1, 1);
+        File.WriteAllText(settings, "<Setup><TradeIp>127.0.0.1</TradeIp><TradePort>" + (port + 1) + "</TradePort><WinLost>1</WinLost></Setup>");
+        XmlConfig.FileName = settings;
+    }
+
+    public void Dispose()
+    {
+        if (cm != null) cm.Dispose();
+        srv.Stop();
+        XmlConfig.FileName = oldSettings;
+        File.Delete(settings);
+        Config.git = null;
+    }
+
+    static bool Wait(Func<bool> f, int ms = 6000)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        while (DateTime.Now < end)
+        {
+            Application.DoEvents();
+            try { if (f()) return true; } catch (Exception) { }
+            Thread.Sleep(20);
+        }
+        return f();
+    }
+
+    static T Find<T>(Control c, string name) where T : Control
+    {
+        return (T)c.Controls.Find(name, true)[0];
+    }
+
+    /// <summary>Raises a control's event as a user's action would (OnClick, OnCellClick, …).</summary>
+    static void Raise(object c, string method, EventArgs e)
+    {
+        c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+    }
+
+    static trde_main Trde { get { return Config.Serdata["trde_main"] as trde_main; } }
+    static DataGridView Git { get { return Find<DataGridView>(Trde, "dataGridView1"); } }
+    static DataGridView Orders { get { return Find<DataGridView>(Trde, "dataGridView2"); } }
+
+    void Login(string user, string pass)
+    {
+        if (cm == null)
+        {
+            cm = new ClientMain();
+            cm.Show();
+        }
+        Find<TextBox>(cm, "user").Text = user;
+        Find<TextBox>(cm, "pass").Text = pass;
+        Find<Button>(cm, "login").PerformClick();
+    }
+
+    void LogIn()
+    {
+        Login("demo", "demo123");
+        Assert.True(Wait(() => Git.DataSource != null && Orders.DataSource != null && Config.ContrctList != null));
+    }
+
+    /// <summary>Sends an order from the order line: path 0 buy / 1 sell, flag 0 open / 1 close, type 0 market / 1 limit.</summary>
+    void Line(string code, int path, int flag, int type, decimal price, int num)
+    {
+        cm.SetCode(code);
+        Find<ComboBox>(cm, "path").SelectedIndex = path;
+        Find<ComboBox>(cm, "flag").SelectedIndex = flag;
+        Find<ComboBox>(cm, "type").SelectedIndex = type;
+        Find<NumericUpDown>(cm, "price").Value = price;
+        Find<NumericUpDown>(cm, "num").Value = num;
+        Find<Button>(cm, "send").PerformClick();
+    }
+
+    static DataGridViewRow Pos(string code)
+    {
+        return Git.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells["contract_no"].Value.ToString() == code);
+    }
+
+    static string[] States()
+    {
+        return Orders.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["zt"].Value.ToString()).ToArray();
+    }
+
+    static void Select(DataGridView g, DataGridViewRow r)
+    {
+        g.ClearSelection();
+        g.CurrentCell = r.Cells[1];
+        r.Selected = true;
+    }
+
+    [Fact]
+    public void T1_WrongPasswordIsRefusedThenLoginShowsThePanel()
+    {
+        Login("demo", "wrong");
+        Label tip = Find<Label>(cm, "tip");
+        Assert.True(Wait(() => tip.Text.Contains("登录失败")));
+        Assert.True(Find<Panel>(cm, "loginPanel").Visible);
+        Assert.Null(Trde);
+
+        LogIn();
+        Assert.True(Config.UserInfo.Id > 0);
+        Assert.False(Find<Panel>(cm, "loginPanel").Visible);
+        Assert.True(Find<ComboBox>(cm, "code").Items.Contains("CL2407"));
+        Assert.Equal(1000, Config.Multiplier[2]);
+    }
+
+    [Fact]
+    public void T2_PositionFloatingProfitColoursAndRefresh()
+    {
+        LogIn();
+        Line("CL2407", 0, 0, 0, 0, 2);
+        // m_QUOTE sets new_price and yk = (bid - price) * multiplier * num, coloured by its sign
+        Assert.True(Wait(() => Pos("CL2407") != null && Convert.ToDouble(Pos("CL2407").Cells["new_price"].Value) != Convert.ToDouble(Pos("CL2407").Cells["price"].Value), 8000));
+        DataGridViewRow r = Pos("CL2407");
+        double y = (Convert.ToDouble(r.Cells["new_price"].Value) - Convert.ToDouble(r.Cells["price"].Value)) * 1000 * 2;
+        Assert.Equal(y.ToString("0.00") + "USD", r.Cells["yk"].Value);
+        Assert.Equal(y > 0 ? Color.Red : Color.Green, r.Cells["yk"].Style.ForeColor);
+        Assert.Equal(Color.Red, r.Cells["fx"].Style.ForeColor);
+        Assert.Equal(Color.Red, Orders.Rows[0].Cells["mm"].Style.ForeColor);
+
+        Config.git.Rows.Clear();
+        Raise(Orders.ContextMenuStrip.Items[0], "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => Pos("CL2407") != null));
+    }
+
+    [Fact]
+    public void T3_OrderLineKcPcAndLimitOrder()
+    {
+        LogIn();
+        Line("GC2408", 0, 0, 0, 0, 3);
+        Assert.True(Wait(() => Pos("GC2408") != null));
+        cm.SetCode("CL2408");
+        Assert.Equal("CL2408", Find<ComboBox>(cm, "code").Text);
+
+        Select(Git, Pos("GC2408"));
+        Raise(Git, "OnCellClick", new DataGridViewCellEventArgs(1, Pos("GC2408").Index));
+        Assert.Equal("GC2408", Find<ComboBox>(cm, "code").Text);
+        Assert.Equal(0, Find<ComboBox>(cm, "path").SelectedIndex);
+        Assert.Equal(0, Find<ComboBox>(cm, "flag").SelectedIndex);
+
+        Raise(Git, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, Pos("GC2408").Index));
+        Assert.Equal(1, Find<ComboBox>(cm, "path").SelectedIndex);
+        Assert.Equal(1, Find<ComboBox>(cm, "flag").SelectedIndex);
+        Assert.Equal(3, Find<NumericUpDown>(cm, "num").Value);
+        Find<Button>(cm, "send").PerformClick();
+        Assert.True(Wait(() => Pos("GC2408") == null));
+
+        Line("GC2408", 1, 0, 1, 99999, 1);
+        Assert.True(Wait(() => Orders.Rows.Count == 3 && States().Count(s => s == "未成交") == 1));
+    }
+
+    [Fact]
+    public void T4_CancelAndCancelAll()
+    {
+        LogIn();
+        Line("YM2406", 0, 0, 1, 1, 1);
+        Line("YM2406", 0, 0, 1, 2, 1);
+        Line("YM2406", 0, 0, 1, 3, 1);
+        Assert.True(Wait(() => States().Count(s => s == "未成交") == 3));
+        Select(Orders, Orders.Rows[0]);
+        Raise(Find<Control>(Trde, "garratixBtn7"), "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => States().Count(s => s == "已撤单") == 1));
+        Raise(Find<Control>(Trde, "garratixBtn6"), "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => States().Count(s => s == "已撤单") == 3));
+    }
+
+    [Fact]
+    public void T5_QuickCloseReverseLockAndCloseAll()
+    {
+        LogIn();
+        Line("CL2407", 0, 0, 0, 0, 2);
+        Assert.True(Wait(() => Pos("CL2407") != null));
+        Select(Git, Pos("CL2407"));
+        Raise(Find<Control>(Trde, "garratixBtn3"), "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => Pos("CL2407") != null && Pos("CL2407").Cells["fx"].Value.ToString() == "卖"));
+        Select(Git, Pos("CL2407"));
+        Raise(Find<Control>(Trde, "garratixBtn2"), "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => Git.Rows.Count == 0));
+
+        Line("CL2407", 0, 0, 0, 0, 2);
+        Line("GC2408", 1, 0, 0, 0, 1);
+        Assert.True(Wait(() => Pos("CL2407") != null && Pos("GC2408") != null));
+        Select(Git, Pos("CL2407"));
+        Raise(Find<Control>(Trde, "garratixBtn4"), "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => Pos("CL2407").Cells["lock_num"].Value.ToString() == "2" && Pos("CL2407").Cells["keyong"].Value.ToString() == "0"));
+        // 全部平仓 closes the free lots of every position: the locked CL lots stay
+        Raise(Find<Control>(Trde, "garratixBtn1"), "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => Pos("GC2408") == null));
+        Assert.NotNull(Pos("CL2407"));
+    }
+
+    [Fact]
+    public void T6_ExportBothGridsToXlsx()
+    {
+        LogIn();
+        Line("FDAX2406", 1, 0, 0, 0, 1);
+        Assert.True(Wait(() => Pos("FDAX2406") != null && Orders.Rows.Count == 1));
+        string dir = Path.Combine(Path.GetTempPath(), "trade" + port);
+        Directory.CreateDirectory(dir);
+        // ExportToSvc ends with a MessageBox: close it as a user would
+        System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
+        t.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
+        t.Start();
+        Trde.ExportToSvc(Git, Path.Combine(dir, "git"));
+        Trde.ExportToSvc(Orders, Path.Combine(dir, "orders.csv"));
+        t.Stop();
+        using (ExcelPackage p = new ExcelPackage(new FileInfo(Path.Combine(dir, "git.xlsx"))))
+        {
+            ExcelWorksheet w = p.Workbook.Worksheets[1];
+            Assert.Equal("合约", w.Cells[1, 2].Text);
+            Assert.Equal("FDAX2406", w.Cells[2, 2].Text);
+            Assert.Equal(1, Convert.ToInt32(w.Cells[2, 5].Value));
+        }
+        using (ExcelPackage p = new ExcelPackage(new FileInfo(Path.Combine(dir, "orders.xlsx"))))
+        {
+            ExcelWorksheet w = p.Workbook.Worksheets[1];
+            Assert.Equal("FDAX2406", w.Cells[2, 3].Text);
+            Assert.Equal("已成交", w.Cells[2, 12].Text);
+        }
+        Directory.Delete(dir, true);
+    }
+
+    [Fact]
+    public void T10_OrderFilterShowsWaitingOrdersOrAll()
+    {
+        LogIn();
+        Line("HKEX HSI 2406", 0, 0, 0, 0, 1);
+        Line("HKEX HSI 2406", 0, 0, 1, 1, 1);
+        Assert.True(Wait(() => Orders.Rows.Count == 2 && States().Contains("已成交") && States().Contains("未成交")));
+        Control size = Find<Control>(Trde, "sizeBtn1");
+        Control waiting = size.Controls.Cast<Control>().First(c => ((LabelEx)c).B_Text == "挂单");
+        Control all = size.Controls.Cast<Control>().First(c => ((LabelEx)c).B_Text == "全部");
+        Raise(waiting, "OnClick", EventArgs.Empty);
+        Assert.Equal(new[] { "未成交" }, Orders.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["zt"].Value.ToString()));
+        Raise(all, "OnClick", EventArgs.Empty);
+        Assert.Equal(2, Orders.Rows.Cast<DataGridViewRow>().Count(r => r.Visible));
+    }
+}
