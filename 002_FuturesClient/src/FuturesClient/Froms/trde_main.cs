@@ -821,6 +821,13 @@ namespace FuturesClient.Froms
                 // CurrencyManager's current position while binding is active. Only unfilled and
                 // partially filled orders stay visible, compared by their translated status text.
                 CurrencyManager currencyManager1 = (CurrencyManager)this.BindingContext[dataGridView2.DataSource];
+                // Mono refuses to hide the row at the currency manager's position even while binding
+                // is suspended, so the position moves to the first order that stays visible.
+                for (int i = 0; i < dataGridView2.Rows.Count; i++)
+                {
+                    string z = dataGridView2.Rows[i].Cells["zt"].Value.ToString();
+                    if (z == GetText("未成交") || z == GetText("部分成交")) { currencyManager1.Position = i; break; }
+                }
                 currencyManager1.SuspendBinding();
 
                 for (int i = 0; i < dataGridView2.Rows.Count; i++)
