@@ -40,6 +40,8 @@ public class StopTests : IDisposable
         if (srv != null) srv.Stop();
         XmlConfig.FileName = setup;
         Environment.CurrentDirectory = cwd;
+        Config.zyzs = null;
+        Config.git = null;
         Directory.Delete(dir, true);
     }
 
