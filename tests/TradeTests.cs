@@ -155,12 +155,13 @@ public class TradeTests : IDisposable
         cm.SetCode("CL2408");
         Assert.Equal("CL2408", Find<ComboBox>(cm, "code").Text);
 
-        Select(Git, Pos("GC2408"));
+        Git.ClearSelection();
         Raise(Git, "OnCellClick", new DataGridViewCellEventArgs(1, Pos("GC2408").Index));
         Assert.Equal("GC2408", Find<ComboBox>(cm, "code").Text);
         Assert.Equal(0, Find<ComboBox>(cm, "path").SelectedIndex);
         Assert.Equal(0, Find<ComboBox>(cm, "flag").SelectedIndex);
 
+        Select(Git, Pos("GC2408"));
         Raise(Git, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, Pos("GC2408").Index));
         Assert.Equal(1, Find<ComboBox>(cm, "path").SelectedIndex);
         Assert.Equal(1, Find<ComboBox>(cm, "flag").SelectedIndex);

@@ -952,7 +952,8 @@ namespace FuturesClient.Froms
         {
             try 
 	        {
-                string s = dataGridView1.SelectedRows[0].Cells["id"].Value.ToString();
+                // Mono raises CellClick before the clicked row is selected, so the row comes from e.
+                string s = dataGridView1.Rows[e.RowIndex].Cells["id"].Value.ToString();
                 main.Kc(s);
 	        }
 	        catch (Exception ex)
