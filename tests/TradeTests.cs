@@ -128,6 +128,22 @@ public class TradeTests : IDisposable
     }
 
     [Fact]
+    public void T1_NoServerOrDroppedServerLeavesTheLogin()
+    {
+        cm = new ClientMain();
+        cm.Show();
+        File.WriteAllText(settings, "<Setup><TradeIp>127.0.0.1</TradeIp><TradePort>18399</TradePort></Setup>");
+        Login("demo", "demo123");
+        Assert.Equal("连接失败", Find<Label>(cm, "tip").Text);
+
+        File.WriteAllText(settings, "<Setup><TradeIp>127.0.0.1</TradeIp><TradePort>" + (port + 1) + "</TradePort></Setup>");
+        LogIn();
+        srv.Stop();
+        Assert.True(Wait(() => Find<Panel>(cm, "loginPanel").Visible && Trde == null));
+        Assert.Equal("连接中断", Find<Label>(cm, "tip").Text);
+    }
+
+    [Fact]
     public void T2_PositionFloatingProfitColoursAndRefresh()
     {
         LogIn();

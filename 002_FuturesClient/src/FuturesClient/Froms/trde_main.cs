@@ -822,11 +822,13 @@ namespace FuturesClient.Froms
                 // partially filled orders stay visible, compared by their translated status text.
                 CurrencyManager currencyManager1 = (CurrencyManager)this.BindingContext[dataGridView2.DataSource];
                 // Mono refuses to hide the row at the currency manager's position even while binding
-                // is suspended, so the position moves to the first order that stays visible.
+                // is suspended, so the position moves to the first order that stays visible; with
+                // none, the row at the position stays.
+                int keep = currencyManager1.Position;
                 for (int i = 0; i < dataGridView2.Rows.Count; i++)
                 {
                     string z = dataGridView2.Rows[i].Cells["zt"].Value.ToString();
-                    if (z == GetText("未成交") || z == GetText("部分成交")) { currencyManager1.Position = i; break; }
+                    if (z == GetText("未成交") || z == GetText("部分成交")) { currencyManager1.Position = keep = i; break; }
                 }
                 currencyManager1.SuspendBinding();
 
@@ -834,7 +836,7 @@ namespace FuturesClient.Froms
                 {
                     string str = dataGridView2.Rows[i].Cells["zt"].Value.ToString();
 
-                    if (str != GetText("未成交") && str != GetText("部分成交"))
+                    if (str != GetText("未成交") && str != GetText("部分成交") && i != keep)
                     {
                         dataGridView2.Rows[i].Visible = false;
                     }
