@@ -17,9 +17,13 @@ namespace FuturesClient.Froms
     {
         public event Action StopFloats;
         private Timer timer = new Timer();
+        /// <summary>The watcher of the current trde_main; one built for a new login replaces it.</summary>
+        private static StopFloat current;
 
         public StopFloat()
         {
+            if (current != null) current.timer.Stop();
+            current = this;
             if (Config.zyzs == null) Config.zyzs = Config.LoadZyzs();
             timer.Interval = 500;
             timer.Tick += new EventHandler(timer_Tick);
