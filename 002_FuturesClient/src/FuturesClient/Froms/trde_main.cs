@@ -157,6 +157,7 @@ namespace FuturesClient.Froms
                             // keyong is the held quantity minus the locked quantity. A zero
                             // MaPrice keeps the existing average price.
                             row["keyong"] = gitchg.Num - gitchg.LockNum;
+                            row["lock_num"] = gitchg.LockNum;
                             if (gitchg.MaPrice != 0) { row["price"] = gitchg.MaPrice; }
                         }
                         else
@@ -539,6 +540,7 @@ namespace FuturesClient.Froms
             AutoCond ac = new AutoCond(s);
             ac.ShowDialog();
             ac.Dispose();
+            set_zyzs();
         }
 
         private void garratixBtn9_Click(object sender, EventArgs e)
@@ -803,7 +805,7 @@ namespace FuturesClient.Froms
             get
             {
                 string[] s = { Command.m_addgit.ToString(), Command.m_ContrctList.ToString(), Command.m_loit_profit_list.ToString(),
-                               Command.m_entrust.ToString(),Command.m_gitupdate.ToString(),Command.m_git.ToString(),
+                               Command.m_entrust.ToString(),Command.m_gitupdate.ToString(),Command.m_gitchange.ToString(),Command.m_git.ToString(),
                                Command.m_conand.ToString(),Command.m_info.ToString(),Command.m_QUOTE.ToString(),
                                 Command.m_entrustchange.ToString()
                 };
@@ -819,13 +821,22 @@ namespace FuturesClient.Froms
                 // CurrencyManager's current position while binding is active. Only unfilled and
                 // partially filled orders stay visible, compared by their translated status text.
                 CurrencyManager currencyManager1 = (CurrencyManager)this.BindingContext[dataGridView2.DataSource];
+                // Mono refuses to hide the row at the currency manager's position even while binding
+                // is suspended, so the position moves to the first order that stays visible; with
+                // none, the row at the position stays.
+                int keep = currencyManager1.Position;
+                for (int i = 0; i < dataGridView2.Rows.Count; i++)
+                {
+                    string z = dataGridView2.Rows[i].Cells["zt"].Value.ToString();
+                    if (z == GetText("未成交") || z == GetText("部分成交")) { currencyManager1.Position = keep = i; break; }
+                }
                 currencyManager1.SuspendBinding();
 
                 for (int i = 0; i < dataGridView2.Rows.Count; i++)
                 {
                     string str = dataGridView2.Rows[i].Cells["zt"].Value.ToString();
 
-                    if (str != GetText("未成交") && str != GetText("部分成交"))
+                    if (str != GetText("未成交") && str != GetText("部分成交") && i != keep)
                     {
                         dataGridView2.Rows[i].Visible = false;
                     }
@@ -895,6 +906,7 @@ namespace FuturesClient.Froms
 
         private void 刷新ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            Config.client.SendData("0", Command.m_git);
             Config.client.SendData("0", Command.m_entrust);
         }
 
@@ -942,7 +954,8 @@ namespace FuturesClient.Froms
         {
             try 
 	        {
-                string s = dataGridView1.SelectedRows[0].Cells["id"].Value.ToString();
+                // Mono raises CellClick before the clicked row is selected, so the row comes from e.
+                string s = dataGridView1.Rows[e.RowIndex].Cells["id"].Value.ToString();
                 main.Kc(s);
 	        }
 	        catch (Exception ex)
@@ -1676,6 +1689,7 @@ namespace FuturesClient.Froms
             this.刷新ToolStripMenuItem1.Name = "刷新ToolStripMenuItem1";
             this.刷新ToolStripMenuItem1.Size = new System.Drawing.Size(124, 22);
             this.刷新ToolStripMenuItem1.Text = "刷新";
+            this.刷新ToolStripMenuItem1.Click += new System.EventHandler(this.刷新ToolStripMenuItem_Click);
             // 
             // 撤单ToolStripMenuItem
             // 
