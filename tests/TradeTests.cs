@@ -26,6 +26,9 @@ public class TradeTests : IDisposable
         srv = new StubServer.Server(port, port + 1, 1);
         File.WriteAllText(settings, "<Setup><TradeIp>127.0.0.1</TradeIp><TradePort>" + (port + 1) + "</TradePort><WinLost>1</WinLost></Setup>");
         XmlConfig.FileName = settings;
+        // no local stops left from other tests
+        Config.zyzs = Config.LoadZyzs();
+        Config.zyzs.Rows.Clear();
     }
 
     public void Dispose()
@@ -35,6 +38,7 @@ public class TradeTests : IDisposable
         XmlConfig.FileName = oldSettings;
         File.Delete(settings);
         Config.git = null;
+        Config.ContrctList = null;
     }
 
     static bool Wait(Func<bool> f, int ms = 6000)
@@ -213,8 +217,12 @@ public class TradeTests : IDisposable
         Select(Git, Pos("CL2407"));
         Raise(Find<Control>(Trde, "garratixBtn3"), "OnClick", EventArgs.Empty);
         Assert.True(Wait(() => Pos("CL2407") != null && Pos("CL2407").Cells["fx"].Value.ToString() == "卖"));
+        // a local stop on the position's 2 lots is trimmed away when they are closed (Setzyzs)
+        string id = Pos("CL2407").Cells["id"].Value.ToString();
+        Config.zyzs.Rows.Add(id, 1, 2, 1e9, DBNull.Value);
         Select(Git, Pos("CL2407"));
         Raise(Find<Control>(Trde, "garratixBtn2"), "OnClick", EventArgs.Empty);
+        Assert.Empty(Config.zyzs.Select("git_id='" + id + "'"));
         Assert.True(Wait(() => Git.Rows.Count == 0));
 
         Line("CL2407", 0, 0, 0, 0, 2);
