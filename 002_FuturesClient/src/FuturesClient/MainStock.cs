@@ -323,9 +323,9 @@ namespace FuturesClient
                 // period, so a new period needs the same Tag on both.
                 mi[i].Checked = (zqm == zq);
             }
-            // In multi-contract mode, only the shared period changes and the second panel reloads;
-            // the single view is left untouched.
-            if (hqmode == 0)  //多股同列
+            // In multi-contract mode with the board showing, only the shared period changes and the
+            // second panel reloads; the single view is left untouched.
+            if (hqmode == 0 && !Stock.Visible)  //多股同列
             {
                  GZq = zq;
                  setstock2(m_code2);
