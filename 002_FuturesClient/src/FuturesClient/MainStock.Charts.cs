@@ -19,7 +19,7 @@ namespace FuturesClient
 
         /// <summary>Opens code on the big chart: intraday history, K-line history of period zq (paged,
         /// mode 1) and the ticks are requested; timer2_Tick keeps them live.</summary>
-        public void GetStockinfo(string code, int mark, int zq)
+        private void GetStockinfo(string code, int mark, int zq)
         {
             if (code == null || code.Length == 0) return;
             string name;
@@ -50,7 +50,7 @@ namespace FuturesClient
         /// <summary>Hands HisInfo, grouped to the period GZq, to the chart showing code: the big chart
         /// while it is up, else stock3 of the board. b: open on the newest bars; otherwise the chart
         /// keeps the bars in view (older pages put in front, a new bar at the end).</summary>
-        public void showdayinfo(string code, bool b)
+        private void showdayinfo(string code, bool b)
         {
             TStock st = null;
             if (Stock.Visible)
@@ -84,7 +84,7 @@ namespace FuturesClient
         }
 
         /// <summary>The index chart of the board shows code's intraday line; kept as StockIndex1.</summary>
-        public void setstock1(string code)
+        private void setstock1(string code)
         {
             if (code == null) code = "";
             string name;
@@ -100,7 +100,7 @@ namespace FuturesClient
 
         /// <summary>The contract charts of the board show code: stock2 its intraday line, stock3 its
         /// K-lines of the period GZq (mode 0) and ticks; kept as StockIndex2.</summary>
-        public void setstock2(string code)
+        private void setstock2(string code)
         {
             if (code == null) code = "";
             string name;
@@ -124,13 +124,18 @@ namespace FuturesClient
         }
 
         /// <summary>hqmode 0: the board with the index chart and the two contract charts; else the grid alone.</summary>
-        public void SetTab(int hqmode)
+        private void SetTab(int hqmode)
         {
             bool multi = hqmode == 0;
+            Board1.Dock = DockStyle.Fill;
             stock1.Visible = multi;
             m_sp1.Visible = multi;
             b_borard.Visible = multi;
             m_sp2.Visible = multi;
+            if (!multi) return;
+            // The board's charts load again: the big chart may have used HisInfo meanwhile.
+            if (m_code1.Length > 0) setstock1(m_code1);
+            if (m_code2.Length > 0) setstock2(m_code2);
         }
 
         private void ShowContract(TStock st, string code, string name, float pre)
@@ -234,6 +239,7 @@ namespace FuturesClient
             web.Visible = false;
             Board1.Visible = false;
             cur_stock = Stock;
+            Stock.Dock = DockStyle.Fill;
             Stock.Visible = true;
         }
 
@@ -307,17 +313,12 @@ namespace FuturesClient
 
         private void TB1_Click(object sender, EventArgs e)
         {
-            bool back = Stock.Visible;
             Stock.Visible = false;
             gpinfo.Visible = false;
             web.Visible = false;
             Board1.Visible = true;
-            if (hqmode == 0)
-            {
-                cur_stock = stock1.ShowFrame ? stock1 : stock3.ShowFrame ? stock3 : stock2;
-                // The big chart used HisInfo: stock3 takes it back.
-                if (back) setstock2(m_code2);
-            }
+            SetTab(hqmode);
+            cur_stock = hqmode != 0 ? Stock : stock1.ShowFrame ? stock1 : stock3.ShowFrame ? stock3 : stock2;
             dView.Focus();
         }
 
