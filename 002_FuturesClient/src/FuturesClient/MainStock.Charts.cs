@@ -48,8 +48,8 @@ namespace FuturesClient
         }
 
         /// <summary>Hands HisInfo, grouped to the period GZq, to the chart showing code: the big chart
-        /// while it is up, else stock3 of the board. b: open on the newest bars; otherwise the chart
-        /// keeps the bars in view (older pages put in front, a new bar at the end).</summary>
+        /// while it is up, else stock3 of the board. b, or a view that reaches the newest bar: the view
+        /// ends on the newest bar; otherwise it keeps the bars it shows (older pages go in front).</summary>
         private void showdayinfo(string code, bool b)
         {
             TStock st = null;
@@ -72,7 +72,7 @@ namespace FuturesClient
                 c[i] = bars[i].close;
                 v[i] = bars[i].volume;
             }
-            if (b) st.K_cleardata();
+            bool newest = b || st.LeftBar + st.GetWidthBar() >= st.KGS.getdatalen();
             st.BeginUpdate();
             st.K_AddAll("time", t, n, false);
             st.K_AddAll("open", o, n, false);
@@ -80,6 +80,7 @@ namespace FuturesClient
             st.K_AddAll("low", l, n, false);
             st.K_AddAll("close", c, n, false);
             st.K_AddAll("vol", v, n, true);
+            if (newest) st.LeftBar = Math.Max(0, n - st.GetWidthBar());
             st.EndUpdate();
         }
 
@@ -127,7 +128,10 @@ namespace FuturesClient
         private void SetTab(int hqmode)
         {
             bool multi = hqmode == 0;
+            // The board and the big chart fill the same place; the lookup list opens on a typed key.
             Board1.Dock = DockStyle.Fill;
+            Stock.Dock = DockStyle.Fill;
+            GpKey.Visible = false;
             stock1.Visible = multi;
             m_sp1.Visible = multi;
             b_borard.Visible = multi;
@@ -239,7 +243,6 @@ namespace FuturesClient
             web.Visible = false;
             Board1.Visible = false;
             cur_stock = Stock;
-            Stock.Dock = DockStyle.Fill;
             Stock.Visible = true;
         }
 
@@ -549,9 +552,27 @@ namespace FuturesClient
             setstock2((string)e.Data.GetData(typeof(string)));
         }
 
+        // hbar runs over the grid's scrolling columns in pixels (dView's Get… range). The column at
+        // its position is brought to the left edge by making its cell current after the last
+        // column's: the grid scrolls a current cell into view (Mono ignores HorizontalScrollingOffset).
         private void hbar_ValueChanged(object sender, EventArgs e)
         {
-            if (dView.HorizontalScrollingOffset != hbar.Value) dView.HorizontalScrollingOffset = hbar.Value;
+            DataGridViewCell cell = dView.CurrentCell;
+            int pos = dView.GetPostion();
+            if (cell == null || hbar.Value == pos) return;
+            DataGridViewColumn to = null, last = null;
+            int x = 0;
+            foreach (DataGridViewColumn c in dView.Columns)
+            {
+                if (!c.Visible || c.Frozen) continue;
+                last = c;
+                if (to == null && (hbar.Value > pos ? x >= hbar.Value : x + c.Width > hbar.Value)) to = c;
+                x += c.Width;
+            }
+            if (last == null) return;
+            DataGridViewRow row = dView.Rows[cell.RowIndex];
+            dView.CurrentCell = row.Cells[last.Index];
+            dView.CurrentCell = row.Cells[(to ?? last).Index];
         }
     }
 }
