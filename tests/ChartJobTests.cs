@@ -230,6 +230,8 @@ public class ChartJobTests : IDisposable
         Assert.Equal("MA", st.curgs.Name);
         Call("zoom_in_Click", null, EventArgs.Empty);
         Assert.Equal(18, st.BarWidth);
+        Call("toolStripButton3_Click", null, EventArgs.Empty);
+        Assert.True(st.ShowDrawBoard);
     }
 
     [Fact]

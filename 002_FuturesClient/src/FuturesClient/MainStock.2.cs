@@ -232,7 +232,7 @@ namespace FuturesClient
         private void toolStripButton3_Click(object sender, EventArgs e)
         {
             TStock stock2;
-            if (this.hqmode == 0)
+            if ((this.hqmode == 0) && !this.Stock.Visible)
             {
                 if (this.stock1.ShowFrame)
                 {
