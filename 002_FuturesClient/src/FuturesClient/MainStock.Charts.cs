@@ -128,10 +128,9 @@ namespace FuturesClient
         private void SetTab(int hqmode)
         {
             bool multi = hqmode == 0;
-            // The board and the big chart fill the same place; the lookup list opens on a typed key.
+            // The board and the big chart fill the same place.
             Board1.Dock = DockStyle.Fill;
             Stock.Dock = DockStyle.Fill;
-            GpKey.Visible = false;
             stock1.Visible = multi;
             m_sp1.Visible = multi;
             b_borard.Visible = multi;
