@@ -141,9 +141,13 @@ public class ChartJobTests : IDisposable
     [Fact]
     public void Q3_TypedKeysListContractsAndEnterOpensTheChosenOne()
     {
+        MyEdit key = F<MyEdit>("KeyCode");
+        Call("Stock_KeyPress", Chart("Stock"), new KeyPressEventArgs('z'));
+        Assert.True(F<Panel>("GpKey").Visible);
+        Call("KeyCode_KeyPress", key, new KeyPressEventArgs((char)27));
+        Assert.False(F<Panel>("GpKey").Visible);
         Call("test_KeyPress", F<Control>("dView"), new KeyPressEventArgs('2'));
         Assert.True(F<Panel>("GpKey").Visible);
-        MyEdit key = F<MyEdit>("KeyCode");
         key.Text = "2401";
         Assert.Equal(3, F<ListBox>("GpListBox").Items.Count);
         Call("KeyCode_MyKeyDown", key, EventArgs.Empty);
