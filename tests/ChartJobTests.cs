@@ -22,6 +22,7 @@ public class ChartJobTests : IDisposable
     readonly TcpListener srv = new TcpListener(IPAddress.Loopback, 0);
     readonly List<StockHistory> sent = new List<StockHistory>();
     readonly MainStock ms;
+    readonly string setup = XmlConfig.FileName;
 
     public ChartJobTests()
     {
@@ -56,6 +57,7 @@ public class ChartJobTests : IDisposable
         Q.StockClient.Stop();
         srv.Stop();
         File.Delete(XmlConfig.FileName);
+        XmlConfig.FileName = setup;
     }
 
     void Read(Socket s)
