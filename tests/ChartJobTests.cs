@@ -281,7 +281,7 @@ public class ChartJobTests : IDisposable
     }
 
     [Fact]
-    public void ChartKLinePrependsOlderPagesOnceAndIgnoresOtherPeriods()
+    public void ChartKLinePrependsOlderPagesIgnoresOtherPeriodsAndAppendsNewBars()
     {
         Open(0);
         StockHistory q = Req(r => r.StockType == StockDataType.dtMin1 && r.starttime > 0);
@@ -295,6 +295,7 @@ public class ChartJobTests : IDisposable
         Assert.Equal(10, his.Count);
         Reply(Codes[0], StockDataType.dtMin1, 0, q.overtime, new[] { new DayInfo { time = T0 + 240, close = 9 } });
         Assert.Equal(9, his[9].close);
-        Assert.Equal(10, Chart("Stock").KGS.getdatalen());
+        Reply(Codes[0], StockDataType.Second, 0, q.overtime, new[] { new DayInfo { time = T0 + 300, close = 8 } });
+        Assert.Equal(11, Chart("Stock").KGS.getdatalen());
     }
 }

@@ -81,12 +81,15 @@ namespace StubServer
         //    overtime 1: the current bar (len 1);
         //    overtime > 1 (mode 1, GZq + HTRIGHT): starttime > 0 -> the 1500 bars before starttime,
         //                oldest first; starttime 0 -> the current bar (len 1).
+        //    The current bar is answered as StockType Second, a bar just made: the client replaces
+        //    its last bar with it while the time is the same and appends it when the time is later.
         //  An unknown code or any other type gives len 0.
         public static byte[] History(Market mk, StockHistory q)
         {
             Contract c = mk.Find(q.stockcode);
             List<DayInfo> recs = new List<DayInfo>();
             Tick[] ticks = null;
+            bool live = false;
             if (c != null && q.StockType == StockDataType.Tick)
             {
                 int n = Math.Min(q.len > 0 ? q.len : 50, c.Ticks.Count);
@@ -109,11 +112,15 @@ namespace StubServer
                     recs = bars.GetRange(start, end - start);
                     if (q.overtime == 0) recs.Reverse();
                 }
-                else recs.Add(bars[bars.Count - 1]);
+                else
+                {
+                    recs.Add(bars[bars.Count - 1]);
+                    live = true;
+                }
             }
             StockHistory h = new StockHistory
             {
-                mark = q.mark, stockcode = q.stockcode, StockType = q.StockType, starttime = q.starttime, overtime = q.overtime,
+                mark = q.mark, stockcode = q.stockcode, StockType = live ? StockDataType.Second : q.StockType, starttime = q.starttime, overtime = q.overtime,
                 len = ticks != null ? ticks.Length : recs.Count
             };
             byte[] head = Funcoins.StructToBytes(h);
