@@ -976,6 +976,7 @@ namespace FuturesClient
             this.dView.DoubleClick += new System.EventHandler(this.dView_DoubleClick);
             this.dView.Enter += new System.EventHandler(this.dView_Enter);
             this.dView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dView_KeyDown);
+            this.dView.KeyUp += new System.Windows.Forms.KeyEventHandler(this.dView_KeyUp);
             this.dView.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.test_KeyPress);
             this.dView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dView_MouseDown);
             // 
