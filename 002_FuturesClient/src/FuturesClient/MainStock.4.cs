@@ -135,6 +135,7 @@ namespace FuturesClient
         private System.Windows.Forms.ToolStripMenuItem tech2;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
         private System.Windows.Forms.ToolStripMenuItem mi7;
+        private System.Windows.Forms.ToolStripMenuItem func;
         private System.Windows.Forms.ToolStripMenuItem 常用技术指标ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem LoadWfc;
         private System.Windows.Forms.ToolStripMenuItem vOLToolStripMenuItem;

@@ -1698,10 +1698,12 @@ namespace FuturesClient
             // 
             // 分析AToolStripMenuItem
             // 
+            this.func = new System.Windows.Forms.ToolStripMenuItem("公式编辑器", null, new System.EventHandler(this.func_Click));
             this.分析AToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tech2,
             this.toolStripSeparator8,
             this.mi7,
+            this.func,
             this.常用技术指标ToolStripMenuItem,
             this.特色技术指标ToolStripMenuItem,
             this.股票周期ToolStripMenuItem,
