@@ -59,8 +59,8 @@ namespace FuturesClient
         public static UserInfo UserInfo;
         public static Icon logo;
         public static Dictionary<string, int> ccmini = new Dictionary<string, int>();
-        public static Dictionary<int, int> WinPoint = new Dictionary<int, int>();
-        public static Dictionary<int, int> LostPoint = new Dictionary<int, int>();
+        public static Dictionary<int, double> WinPoint = new Dictionary<int, double>();
+        public static Dictionary<int, double> LostPoint = new Dictionary<int, double>();
         public static Dictionary<int, double> Multiplier = new Dictionary<int, double>();
     }
 }

@@ -139,8 +139,8 @@ namespace FuturesClient.Froms
                 if (list != null)
                     foreach (UserSetInfo u in list)
                     {
-                        if (u.type == 0) Config.WinPoint[u.market] = (int)Convert.ToDouble(u.values);
-                        if (u.type == 1) Config.LostPoint[u.market] = (int)Convert.ToDouble(u.values);
+                        if (u.type == 0) Config.WinPoint[u.market] = Convert.ToDouble(u.values);
+                        if (u.type == 1) Config.LostPoint[u.market] = Convert.ToDouble(u.values);
                     }
                 if (trde != null) trde.set_zyzs();
             }
