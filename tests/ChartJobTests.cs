@@ -52,9 +52,9 @@ public class ChartJobTests : IDisposable
 
     public void Dispose()
     {
+        Q.StockClient.Stop();
         ms.Hide();
         ms.Dispose();
-        Q.StockClient.Stop();
         srv.Stop();
         File.Delete(XmlConfig.FileName);
         XmlConfig.FileName = setup;

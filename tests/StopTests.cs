@@ -35,8 +35,8 @@ public class StopTests : IDisposable
 
     public void Dispose()
     {
-        if (cm != null) cm.Dispose();
         if (Config.client != null) Config.client.Stop();
+        if (cm != null) cm.Dispose();
         if (srv != null) srv.Stop();
         XmlConfig.FileName = setup;
         Environment.CurrentDirectory = cwd;

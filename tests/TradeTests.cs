@@ -33,6 +33,7 @@ public class TradeTests : IDisposable
 
     public void Dispose()
     {
+        if (Config.client != null) Config.client.Stop();
         if (cm != null) cm.Dispose();
         srv.Stop();
         XmlConfig.FileName = oldSettings;

@@ -27,8 +27,8 @@ public class WindowTests : IDisposable
 
     public void Dispose()
     {
-        if (main != null) main.Dispose();
         if (Quote.StockClient != null) Quote.StockClient.Stop();
+        if (main != null) main.Dispose();
         if (srv != null) srv.Stop();
         Directory.SetCurrentDirectory(cwd);
         Directory.Delete(dir, true);

@@ -57,6 +57,7 @@ namespace FuturesClient
             {
                 recv.Stop();
                 recv.ConnectLink = false;
+                recv = null;
             }
         }
 
