@@ -117,12 +117,13 @@ public class ClientTests
         o.QuoteTime = 1717380005;
         o.Last = o.Open = o.High = o.Low = 3570;
         o.LastClose = 3500;
-        o.Volume = 321;
+        o.Volume = 12345678;
         Call(m, "DataProcess", (int)Command.PUSHOFFERLIST, Funcoins.ArrayToByte(new StockOffer[] { o }));
         DataRow r = Row(m, "IF2406");
         Assert.Equal("3570.00", r["最新"]);
         Assert.Equal("70.00", r["涨跌"]);
         Assert.Equal(2.0, (double)r["幅度"], 2);
+        Assert.Equal("1234万", r["成交量"]);
         Assert.Equal(Funcoins.TimeStampConvertToDateTime(1717380005).ToString("HH:mm:ss"), r["刷新时间"]);
         m.Dispose();
     }

@@ -384,9 +384,6 @@ namespace FuturesClient
 
                                         row[买价] = sf.Bid1.ToString(formate);
                                         row[卖价] = sf.Ask1.ToString(formate);
-                                        // This assignment replaces the 万 text written to 成交量
-                                        // above, so the raw volume is what the row ends up with.
-                                        row[成交量] = sf.Volume.ToString();
                                         row[买量] = sf.BidLot1;
                                         row[卖量] = sf.AskLot1;
 
