@@ -34,20 +34,24 @@ namespace FuturesClient.Froms
             info.Text = g["contract_no"] + "  " + g["china_name"] + "  " + g["dk"] + "  " + GetText("持仓") + ":" + g["num"]
                 + "  " + GetText("开仓价") + ":" + g["price"] + "  " + GetText("最新价") + ":" + newprice;
 
-            // The market's minimum price step gives the step and the decimals of the price boxes.
+            // The market's minimum price step is the price boxes' step; their decimals are the
+            // market's (Config.ccmini, worked out from that step by trde_main).
             decimal step = 0.01m;
+            int digits = 2;
             if (Config.MarketList != null)
             {
                 DataRow[] m = Config.MarketList.Select("id=" + Convert.ToInt32(g["market_id"]));
-                if (m.Length > 0) step = Convert.ToDecimal(m[0]["miniprice"]);
+                if (m.Length > 0)
+                {
+                    step = Convert.ToDecimal(m[0]["miniprice"]);
+                    Config.ccmini.TryGetValue(m[0]["code"].ToString().ToLower(), out digits);
+                }
             }
-            string s1 = step.ToString().TrimEnd('0');
-            int dot = s1.IndexOf('.');
             foreach (NumericUpDown n in new NumericUpDown[] { price_k, price_y })
             {
                 n.Maximum = 100000000;
                 n.Increment = step;
-                n.DecimalPlaces = dot > -1 ? s1.Length - dot - 1 : 0;
+                n.DecimalPlaces = digits;
             }
             num.Minimum = 1;
             num.Maximum = Math.Max(1, Convert.ToInt32(g["num"]) - Convert.ToInt32(g["lock_num"]));

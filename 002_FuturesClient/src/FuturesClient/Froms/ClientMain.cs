@@ -113,9 +113,9 @@ namespace FuturesClient.Froms
             }
             if (cm == Command.m_ContrctList)
             {
-                // 表0 市场（id, code, miniprice, multiplier），表1 合约（contract_no, market_id）
+                // 表0 市场（id, code, miniprice, multiplier；MarketList 与 ccmini 由 trde_main 存），
+                // 表1 合约（contract_no, market_id）
                 DataSet ds = Funcoins.RetrieveDataSet(data);
-                Config.MarketList = ds.Tables[0];
                 Config.Multiplier.Clear();
                 foreach (DataRow r in ds.Tables[0].Rows)
                     Config.Multiplier[Convert.ToInt32(r["id"])] = Convert.ToDouble(r["multiplier"]);
