@@ -1,4 +1,4 @@
-// The chart jobs (issue 5: Q3-Q7, Q10) through MainStock's own code with the chart stand-in, and the
+// The chart jobs (Q3-Q7, Q10) through MainStock's own code with the chart stand-in, and the
 // paging and live-update branches of its GETKLINE handling. A listener on port 0 stands for the
 // quote server and records the history requests the client sends; replies go to DataProcess.
 using System;

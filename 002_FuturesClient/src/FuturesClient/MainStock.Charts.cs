@@ -1,4 +1,4 @@
-// The chart part of MainStock (issue 5): opening a contract on the big chart Stock (intraday,
+// The chart part of MainStock: opening a contract on the big chart Stock (intraday,
 // K-line and ticks requests), handing the K-line history to a chart grouped to the period, the
 // small charts of the multi-chart board (stock1 index, stock2/stock3 contract), and the handlers of
 // the chart buttons, menus, clicks and drags.
