@@ -297,5 +297,11 @@ public class ChartJobTests : IDisposable
         Assert.Equal(9, his[9].close);
         Reply(Codes[0], StockDataType.Second, 0, q.overtime, new[] { new DayInfo { time = T0 + 300, close = 8 } });
         Assert.Equal(11, Chart("Stock").KGS.getdatalen());
+        Set("pretime", 0); // the oldest bar not asked for yet: the next page goes out with the live bar's header
+        Reply(Codes[0], StockDataType.Second, 0, q.overtime, new[] { new DayInfo { time = T0 + 300, close = 7 } });
+        StockHistory older = Req(r => r.StockType == StockDataType.Second && r.starttime == T0 - 300);
+        older.stockcode = "CL2407"; // answered by the stub server's market
+        Call("DataProcess", (int)Command.GETKLINE, StubServer.QuoteServer.History(new StubServer.Market(T0), older));
+        Assert.Equal(T0 - 300 - StubServer.QuoteServer.Page * 60, his[0].time);
     }
 }

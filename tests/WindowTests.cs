@@ -121,19 +121,26 @@ public class WindowTests : IDisposable
         Add(2);
         Add(0);
         Add(2);
-        Assert.Equal(new[] { codes[2], codes[0] }, File1());
+        Add(3);
+        Assert.Equal(new[] { codes[2], codes[0], codes[3] }, File1());
         Call(main, "zxbtn_Click", null, EventArgs.Empty);
-        Assert.Equal(new[] { codes[2], codes[0] }, Shown());
+        Assert.Equal(new[] { codes[2], codes[0], codes[3] }, Shown());
 
         Grid.CurrentCell = Grid.Rows[0].Cells["代码"];
         Key(Grid, Keys.Delete);
-        Assert.Equal(new[] { codes[0] }, File1());
-        Assert.Equal(new[] { codes[0] }, Shown());
+        Call(main, "mkClick", Get<ToolStripItem>(main, "qhall"), EventArgs.Empty);
+        Add(1);
+        Assert.Equal(new[] { codes[0], codes[3], codes[1] }, File1());
+        Call(main, "zxbtn_Click", null, EventArgs.Empty);
+        Assert.Equal(new[] { codes[0], codes[3], codes[1] }, Shown());
+        Grid.CurrentCell = Grid.Rows[1].Cells["代码"];
+        Key(Grid, Keys.Control | Keys.Down);
+        Assert.Equal(new[] { codes[0], codes[1], codes[3] }, Shown());
 
         main.Dispose();
         main = Open(18601);
         Call(main, "zxbtn_Click", null, EventArgs.Empty);
-        Assert.Equal(new[] { codes[0] }, Shown());
+        Assert.Equal(new[] { codes[0], codes[1], codes[3] }, Shown());
     }
 
     [Fact]
@@ -167,6 +174,10 @@ public class WindowTests : IDisposable
         Key(Grid, Keys.Control | Keys.Up);
         Assert.Equal(new[] { codes[1], codes[0], codes[2], codes[3] }, Shown().Take(4));
         Assert.Equal(1, Grid.CurrentCell.RowIndex);
+        Call(main, "mkClick", Get<ToolStripItem>(main, "qhbtn2"), EventArgs.Empty);
+        Grid.CurrentCell = Grid.Rows[0].Cells["代码"];
+        Key(Grid, Keys.Control | Keys.Down);
+        Assert.Equal(new[] { codes[3], codes[2] }, Shown());
     }
 
     [Fact]

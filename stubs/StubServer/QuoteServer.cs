@@ -83,10 +83,14 @@ namespace StubServer
         //                oldest first; starttime 0 -> the current bar (len 1).
         //    The current bar is answered as StockType Second, a bar just made: the client replaces
         //    its last bar with it while the time is the same and appends it when the time is later.
+        //    The client asks for older pages with the header of its last answer, which may be that
+        //    bar: a Second request with overtime > 1 is taken as its period's type, where
+        //    GZq = overtime - HTRIGHT (100).
         //  An unknown code or any other type gives len 0.
         public static byte[] History(Market mk, StockHistory q)
         {
             Contract c = mk.Find(q.stockcode);
+            if (q.StockType == StockDataType.Second && q.overtime > 1) q.StockType = (StockDataType)((q.overtime - 100) / 8);
             List<DayInfo> recs = new List<DayInfo>();
             Tick[] ticks = null;
             bool live = false;

@@ -41,19 +41,22 @@ namespace FuturesClient
                 DataRow row;
                 DataRow row2;
                 int num2;
-                // Ctrl+Down swaps the current row with the one below it. A DataRow cannot be
-                // moved, so its values are copied to a new row, the old row is removed, and the
-                // copy is inserted one position lower. The row-count check keeps the last row from
-                // moving past the end.
-                if (((e.Control && (e.KeyCode == Keys.Down)) && (this.dView.CurrentCell != null)) && (this.dt.Rows.Count > ((num = this.dView.CurrentCell.RowIndex) + 1))) {
-                    row = this.dt.Rows[num];
+                int num3;
+                // Ctrl+Down swaps the current row with the one shown below it (the grid shows dv,
+                // filtered and sorted). A DataRow cannot be moved, so its values are copied to a
+                // new row, the old row is removed, and the copy is inserted where the row below
+                // stood, after it. The row-count check keeps the last row from moving past the end.
+                if (((e.Control && (e.KeyCode == Keys.Down)) && (this.dView.CurrentCell != null)) && (this.dv.Count > ((num = this.dView.CurrentCell.RowIndex) + 1))) {
+                    row = this.dv[num].Row;
+                    num3 = this.dt.Rows.IndexOf(this.dv[num + 1].Row);
+                    if (this.CurMarket == -2) this.SwapZx(row, this.dt.Rows[num3]);
                     row2 = this.dt.NewRow();
                     for (num2 = 0; num2 < this.dt.Columns.Count; num2++) 
                     {
                         row2[num2] = row[num2];
                     }
-                    this.dt.Rows.RemoveAt(num);
-                    this.dt.Rows.InsertAt(row2, num + 1);
+                    this.dt.Rows.Remove(row);
+                    this.dt.Rows.InsertAt(row2, num3);
                     // AcceptChanges marks the removed and inserted rows as unchanged, so the
                     // reorder does not show up as pending edits. The selection then follows the
                     // moved row.
@@ -65,20 +68,40 @@ namespace FuturesClient
                 // Ctrl+Up mirrors Ctrl+Down; the index > 0 check keeps the first row in place.
                 if ((((e.Control && (e.KeyCode == Keys.Up)) && (this.dView.CurrentCell != null)) && ((num = this.dView.CurrentCell.RowIndex) > 0)))
                 {
-                    row = this.dt.Rows[num];
+                    row = this.dv[num].Row;
+                    num3 = this.dt.Rows.IndexOf(this.dv[num - 1].Row);
+                    if (this.CurMarket == -2) this.SwapZx(row, this.dt.Rows[num3]);
                     row2 = this.dt.NewRow();
                     for (num2 = 0; num2 < this.dt.Columns.Count; num2++) 
                     {
                         row2[num2] = row[num2];
                     }
-                    this.dt.Rows.RemoveAt(num);
-                    this.dt.Rows.InsertAt(row2, num - 1);
+                    this.dt.Rows.Remove(row);
+                    this.dt.Rows.InsertAt(row2, num3);
                     this.dt.AcceptChanges();
                     this.dView.Rows[num].Selected = false;
                     this.dView.CurrentCell = this.dView.Rows[num - 1].Cells[this.代码];
                     e.Handled = true;
                 }
             }
+        }
+
+        // The watch list is sorted by 自选, a code's line in GPLIST.INI plus one, so two of its rows
+        // trade places by trading their numbers and their lines.
+        private void SwapZx(DataRow a, DataRow b)
+        {
+            int i = (int)a[this.自选];
+            int j = (int)b[this.自选];
+            string s = Directory.GetCurrentDirectory() + "\\GPLIST.INI";
+            TStringList slist = new TStringList();
+            slist.LoadFromFile(s);
+            string str = slist[i - 1];
+            slist[i - 1] = slist[j - 1];
+            slist[j - 1] = str;
+            slist.SaveToFile(s);
+            slist.Dispose();
+            a[this.自选] = j;
+            b[this.自选] = i;
         }
         
         private void Stock_KeyDown(object sender, KeyEventArgs e)

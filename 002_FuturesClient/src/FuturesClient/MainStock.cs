@@ -991,6 +991,8 @@ namespace FuturesClient
                 row[自选] = 0;
                 row.EndEdit();
             }
+            // The codes after it move up a line in the file, and so in 自选.
+            foreach (DataRow r in dt.Select(自选 + ">" + zx)) r[自选] = (int)r[自选] - 1;
             if (dView.Rows.Count > 0)
             {
                 // The grid is renumbered after a removal so the sequence column stays 1..n in the
