@@ -179,7 +179,7 @@ public class StopTests : IDisposable
     public void CondOrderAddsListsDeletesAndTheServerRunsIt()
     {
         trde_main t = Login(18420);
-        DataRow g = Buy(1);
+        DataRow g = Buy(2);
         string id = g["id"].ToString();
         decimal bid = Convert.ToDecimal(g["new_price"]);
         CondOrder co = new CondOrder();
@@ -189,6 +189,7 @@ public class StopTests : IDisposable
         Assert.StartsWith(id + " ", Find<ComboBox>(co, "target").Text);
         Find<NumericUpDown>(co, "price1").Value = Math.Round(bid / 2, 2);
         Find<NumericUpDown>(co, "price2").Value = 0;
+        Find<NumericUpDown>(co, "num").Text = "1";
         Find<Button>(co, "add").PerformClick();
         Assert.True(Pump(() => grid.Rows.Count == 1));
         Assert.True(Pump(() => Cell(t, id, "zs_num") == "[" + (double)Math.Round(bid / 2, 2) + "/1]"));
@@ -199,6 +200,7 @@ public class StopTests : IDisposable
 
         // A stop-loss above the price: the server runs it and the condition is done.
         Find<NumericUpDown>(co, "price1").Value = Math.Round(bid * 2, 2);
+        Find<NumericUpDown>(co, "num").Text = "2";
         Find<Button>(co, "add").PerformClick();
         Assert.True(Pump(() => Closed(id)));
         Assert.True(Pump(() => grid.Rows.Count == 1 && grid.Rows[0].Cells["c_start"].Value.ToString() == "0"));

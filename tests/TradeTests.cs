@@ -161,6 +161,10 @@ public class TradeTests : IDisposable
         Assert.Equal(y > 0 ? Color.Red : Color.Green, r.Cells["yk"].Style.ForeColor);
         Assert.Equal(Color.Red, r.Cells["fx"].Style.ForeColor);
         Assert.Equal(Color.Red, Orders.Rows[0].Cells["mm"].Style.ForeColor);
+        // a close order, then an open one: the open row comes first again and loses the close colour
+        Line("CL2407", 1, 1, 0, 0, 1);
+        Line("CL2407", 0, 0, 0, 0, 1);
+        Assert.True(Wait(() => Orders.Rows.Count == 3 && Orders.Rows[0].Cells["open_close"].Value.ToString() == "开仓" && Orders.Rows[0].Cells["open_close"].Style.ForeColor != Color.DarkMagenta));
 
         Config.git.Rows.Clear();
         Raise(Orders.ContextMenuStrip.Items[0], "OnClick", EventArgs.Empty);
@@ -187,6 +191,9 @@ public class TradeTests : IDisposable
         Assert.Equal(1, Find<ComboBox>(cm, "path").SelectedIndex);
         Assert.Equal(1, Find<ComboBox>(cm, "flag").SelectedIndex);
         Assert.Equal(3, Find<NumericUpDown>(cm, "num").Value);
+        // typed 2, then 3 over it: the 3 the box shows is sent
+        Find<NumericUpDown>(cm, "num").Text = "2";
+        Find<NumericUpDown>(cm, "num").Text = "3";
         Find<Button>(cm, "send").PerformClick();
         Assert.True(Wait(() => Pos("GC2408") == null));
 
@@ -283,5 +290,10 @@ public class TradeTests : IDisposable
         Assert.Equal(new[] { "未成交" }, Orders.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["zt"].Value.ToString()));
         Raise(all, "OnClick", EventArgs.Empty);
         Assert.Equal(2, Orders.Rows.Cast<DataGridViewRow>().Count(r => r.Visible));
+        // with the waiting order cancelled, 挂单 shows none
+        Raise(Find<Control>(Trde, "garratixBtn6"), "OnClick", EventArgs.Empty);
+        Assert.True(Wait(() => States().Contains("已撤单")));
+        Raise(waiting, "OnClick", EventArgs.Empty);
+        Assert.DoesNotContain(Orders.Rows.Cast<DataGridViewRow>(), r => r.Visible);
     }
 }

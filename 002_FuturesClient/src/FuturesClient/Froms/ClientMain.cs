@@ -220,8 +220,8 @@ namespace FuturesClient.Froms
             p.Path = (TrdePath)path.SelectedIndex;
             p.Flag = flag.SelectedIndex == 0 ? TrdeFlag.Open : TrdeFlag.OffSet;
             p.Type = type.SelectedIndex == 0 ? PriceType.Market : PriceType.Entrust;
-            p.Price = (double)price.Value;
-            p.Num = (int)num.Value;
+            p.Price = (double)Convert.ToDecimal(price.Text);
+            p.Num = (int)Convert.ToDecimal(num.Text);
             p.MemberId = Config.UserInfo.Id;
             p.GitId = gitId;
             if (p.ContractNoId.Length == 0 || Config.client == null) return;

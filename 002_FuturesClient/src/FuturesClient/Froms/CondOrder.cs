@@ -133,7 +133,7 @@ namespace FuturesClient.Froms
             t.Columns.Add("c_path", typeof(int));
             t.Columns.Add("c_flag", typeof(int));
             t.Rows.Add(pos ? 2 : 1, pos ? target.Text.Split(' ')[0] : "", pos ? "" : target.Text,
-                (double)price1.Value, (double)price2.Value, (int)num.Value, path.SelectedIndex,
+                (double)Convert.ToDecimal(price1.Text), (double)Convert.ToDecimal(price2.Text), (int)Convert.ToDecimal(num.Text), path.SelectedIndex,
                 flag.SelectedIndex == 0 ? (int)TrdeFlag.Open : (int)TrdeFlag.OffSet);
             DataSet ds = new DataSet();
             ds.Tables.Add(t);

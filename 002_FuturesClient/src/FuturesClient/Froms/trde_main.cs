@@ -386,6 +386,10 @@ namespace FuturesClient.Froms
                 {
                     dataGridView2.Rows[i].Cells["open_close"].Style.ForeColor = Color.DarkMagenta;
                 }
+                else
+                {
+                    dataGridView2.Rows[i].Cells["open_close"].Style.ForeColor = Color.Empty;
+                }
             }
         }
         public void set_zyzs()
@@ -821,22 +825,16 @@ namespace FuturesClient.Froms
                 // CurrencyManager's current position while binding is active. Only unfilled and
                 // partially filled orders stay visible, compared by their translated status text.
                 CurrencyManager currencyManager1 = (CurrencyManager)this.BindingContext[dataGridView2.DataSource];
-                // Mono refuses to hide the row at the currency manager's position even while binding
-                // is suspended, so the position moves to the first order that stays visible; with
-                // none, the row at the position stays.
-                int keep = currencyManager1.Position;
-                for (int i = 0; i < dataGridView2.Rows.Count; i++)
-                {
-                    string z = dataGridView2.Rows[i].Cells["zt"].Value.ToString();
-                    if (z == GetText("未成交") || z == GetText("部分成交")) { currencyManager1.Position = keep = i; break; }
-                }
+                // Mono refuses to hide that row even while binding is suspended, so the view itself
+                // first leaves out the other orders; its rows are new and are coloured again below.
+                entrust.DefaultView.RowFilter = "e_sta in ('" + GetText("未成交") + "','" + GetText("部分成交") + "')";
                 currencyManager1.SuspendBinding();
 
                 for (int i = 0; i < dataGridView2.Rows.Count; i++)
                 {
                     string str = dataGridView2.Rows[i].Cells["zt"].Value.ToString();
 
-                    if (str != GetText("未成交") && str != GetText("部分成交") && i != keep)
+                    if (str != GetText("未成交") && str != GetText("部分成交"))
                     {
                         dataGridView2.Rows[i].Visible = false;
                     }
@@ -845,6 +843,7 @@ namespace FuturesClient.Froms
                 }
 
                 currencyManager1.ResumeBinding();
+                set_entrust();
             }
             catch (Exception ex)
             {
@@ -860,6 +859,7 @@ namespace FuturesClient.Froms
             try
             {
                 // Shows every order again, with binding suspended for the same reason.
+                entrust.DefaultView.RowFilter = "";
                 CurrencyManager currencyManager1 = (CurrencyManager)this.BindingContext[dataGridView2.DataSource];
                 currencyManager1.SuspendBinding();
 
@@ -871,6 +871,7 @@ namespace FuturesClient.Froms
                 }
 
                 currencyManager1.ResumeBinding();
+                set_entrust();
             }
             catch (Exception ex)
             {
@@ -994,7 +995,7 @@ namespace FuturesClient.Froms
             // UserInfo.Id comes from the m_info reply; below 1, the settings dialog is not opened.
             if (Config.UserInfo.Id < 1) return;
             UserSet us = new UserSet(Config.UserInfo.Id);
-            us.Owner = this;
+            us.Owner = (Form)TopLevelControl;
             us.ShowDialog();
             us.Dispose();
         }
