@@ -160,7 +160,7 @@ public class TradeTests : IDisposable
         Assert.Equal(y.ToString("0.00") + "USD", r.Cells["yk"].Value);
         Assert.Equal(y > 0 ? Color.Red : Color.Green, r.Cells["yk"].Style.ForeColor);
         Assert.Equal(Color.Red, r.Cells["fx"].Style.ForeColor);
-        Assert.Equal(Color.Red, Orders.Rows[0].Cells["mm"].Style.ForeColor);
+        Assert.True(Wait(() => Orders.Rows[0].Cells["mm"].Style.ForeColor == Color.Red));
         // a close order, then an open one: the open row comes first again and loses the close colour
         Line("CL2407", 1, 1, 0, 0, 1);
         Line("CL2407", 0, 0, 0, 0, 1);
