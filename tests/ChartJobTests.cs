@@ -18,7 +18,7 @@ using Q = FuturesClient.Base;
 public class ChartJobTests : IDisposable
 {
     const int T0 = 1765533600; // a Friday, 10:00 UTC
-    static readonly string[] Codes = { "CU2401", "AL2401", "ZN2401" };
+    static readonly string[] Codes = { "CU2401", "HKEX AL2401", "ZN2401" };
     readonly TcpListener srv = new TcpListener(IPAddress.Loopback, 0);
     readonly List<StockHistory> sent = new List<StockHistory>();
     readonly MainStock ms;
@@ -148,6 +148,8 @@ public class ChartJobTests : IDisposable
         Assert.True(F<Panel>("GpKey").Visible);
         Call("KeyCode_KeyPress", key, new KeyPressEventArgs((char)27));
         Assert.False(F<Panel>("GpKey").Visible);
+        typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(key, new object[] { new KeyEventArgs(Keys.Escape) });
+        Assert.True(F<Control>("dView").Focused);
         Call("test_KeyPress", F<Control>("dView"), new KeyPressEventArgs('2'));
         Assert.True(F<Panel>("GpKey").Visible);
         key.Text = "2401";

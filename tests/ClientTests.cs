@@ -76,7 +76,8 @@ public class ClientTests
     {
         MainStock m = NewMain(18200);
         Call(m, "DataProcess", (int)Command.STOCK_LIST, Funcoins.ArrayToByte(new StockBase[] { Contract("IF2406", "沪深300", 2, 1), Contract("CU2407", "沪铜", 0, 2) }));
-        Call(m, "DataProcess", (int)Command.MARKET_GET, Encoding.UTF8.GetBytes("1,中金所|2,上期所"));
+        Thread t = new Thread(() => FB.StockClient.CuLiHandle((int)Command.MARKET_GET, Encoding.UTF8.GetBytes("1,中金所|2,上期所")));
+        t.Start(); t.Join(); Application.DoEvents();
         Call(m, "DataProcess", (int)Command.PUSHHQTAP, Funcoins.ArrayToByte(new MiniTapAPIQuoteWhole[] { Quote("IF2406", 1, 3535.5, 3500, 12345678), Quote("CU2407", 2, 69800, 70000, 900) }));
         Call(m, "test_Shown", m, EventArgs.Empty);
         return m;
@@ -137,6 +138,7 @@ public class ClientTests
         DataView dv = (DataView)F(m, "dv");
         Assert.Equal("上期所", second.Text);
         Assert.Equal(2, all.DropDownItems.Count);
+        Assert.False(all.DropDown.InvokeRequired);
         Assert.False(((ToolStripButton)F(m, "qhbtn3")).Available);
 
         Call(m, "mkClick", second, EventArgs.Empty);
@@ -200,7 +202,10 @@ public class ClientTests
                 Assert.Equal((int)Command.LOGIN, BitConverter.ToInt32(head, 5));
             }
             for (int i = 0; i < 50 && Status(m) != "连接中断"; i++)
+            {
+                Application.DoEvents();
                 Thread.Sleep(100);
+            }
             Assert.Equal("连接中断", Status(m));
             Assert.True(relink.Enabled);
         }

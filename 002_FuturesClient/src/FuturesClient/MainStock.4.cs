@@ -293,8 +293,10 @@ namespace FuturesClient
             dt.Columns.Add("short", typeof(string));
             dv = new DataView(dt);
 
-            // Until test_Shown takes over through RecvCuLi, packets are handled where they arrive.
-            Base.StockClient.CuLiHandle = new RecvInvoke(DataProcess);
+            // Until test_Shown takes over through RecvCuLi, packets from the socket's thread are handed to
+            // the window's thread: a control they fill (the market drop-down) must be made there.
+            CreateHandle();
+            Base.StockClient.CuLiHandle = delegate (int c, byte[] b) { if (InvokeRequired) BeginInvoke(new RecvInvoke(DataProcess), c, b); else DataProcess(c, b); };
         }
 
         protected override void Dispose(bool disposing)
@@ -312,8 +314,11 @@ namespace FuturesClient
             // The trading panel opens from the 交易 button.
             Trade.Visible = false;
             SP.Visible = false;
-            // The keyboard wizard opens when a key is typed.
+            // The keyboard wizard opens when a key is typed. When a key closes it, the chart or board
+            // on show takes the focus as that key comes up (sooner, the board would open its row on
+            // Enter's release).
             GpKey.Visible = false;
+            KeyCode.KeyUp += delegate { if (!GpKey.Visible) (Board1.Visible ? (Control)dView : Stock).Focus(); };
         }
 
         private void ReLink_Tick(object sender, EventArgs e)

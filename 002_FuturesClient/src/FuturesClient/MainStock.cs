@@ -251,14 +251,10 @@ namespace FuturesClient
 			if (k == -1) return;
 
 			string str = (string)GpListBox.SelectedItem;
-            // The list line is split on spaces and the second part is taken as the name, so the
-            // lookup fails when a name itself holds a space. Lines with fewer than two parts are
-            // ignored.
-            string[] sv = str.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (sv.Length < 2) return;
+            // The name is the text after the code column, which KeyCode_TextChanged pads to HTLEFT.
 			// The row is looked up by name, not code, so when two contracts share a name the first
 			// match is opened.
-			DataRow[] rows = dt.Select(名称 + "='" + sv[1].Replace("'", "''") + "'");
+			DataRow[] rows = dt.Select(名称 + "='" + str.Substring(HTLEFT).Replace("'", "''") + "'");
 			if (rows.Length > 0)
 			{
 				cur_stock = Stock;
