@@ -812,7 +812,7 @@ namespace FuturesClient
             // thread without blocking the sender.
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(this.DataCuLi, new object[]{ Command, buf });
+                this.BeginInvoke(new RecvInvoke(this.DataProcess), new object[]{ Command, buf });
             }
             else
             {

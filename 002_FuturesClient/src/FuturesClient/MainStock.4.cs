@@ -293,10 +293,10 @@ namespace FuturesClient
             dt.Columns.Add("short", typeof(string));
             dv = new DataView(dt);
 
-            // Until test_Shown takes over through RecvCuLi, packets from the socket's thread are handed to
-            // the window's thread: a control they fill (the market drop-down) must be made there.
+            // Packets from the socket's thread are handed to the window's thread from the start: a
+            // control they fill (the market drop-down) must be made there.
             CreateHandle();
-            Base.StockClient.CuLiHandle = delegate (int c, byte[] b) { if (InvokeRequired) BeginInvoke(new RecvInvoke(DataProcess), c, b); else DataProcess(c, b); };
+            Base.StockClient.CuLiHandle = new RecvInvoke(RecvCuLi);
         }
 
         protected override void Dispose(bool disposing)
