@@ -109,13 +109,13 @@ public class StopTests : IDisposable
 
         AutoCond ac = new AutoCond(id);
         ac.Show();
-        Find<NumericUpDown>(ac, "price_k").Value = Math.Round(bid / 2, 2);
+        Find<NumericUpDown>(ac, "price_k").Value = Math.Floor(bid / 2);
         Find<NumericUpDown>(ac, "price_y").Value = Math.Round(bid * 2, 2);
         Find<NumericUpDown>(ac, "num").Value = 1;
         Find<Button>(ac, "ok").PerformClick();
         ac.Dispose();
         t.set_zyzs();
-        Assert.Equal("[" + (double)Math.Round(bid / 2, 2) + "/1]", Cell(t, id, "zs_num"));
+        Assert.Equal("[" + (double)Math.Floor(bid / 2) + "/1]", Cell(t, id, "zs_num"));
         Assert.Equal("[" + (double)Math.Round(bid * 2, 2) + "/1]", Cell(t, id, "zy_num"));
         Assert.Single(Config.LoadZyzs().Rows);
 

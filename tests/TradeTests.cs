@@ -99,6 +99,13 @@ public class TradeTests : IDisposable
         Find<Button>(cm, "send").PerformClick();
     }
 
+    /// <summary>Types text in a number box after the box has formatted its value, as it does on losing the focus.</summary>
+    static void Typed(NumericUpDown n, string text)
+    {
+        typeof(UpDownBase).GetMethod("ValidateEditText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(n, null);
+        n.Text = text;
+    }
+
     static DataGridViewRow Pos(string code)
     {
         return Git.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Cells["contract_no"].Value.ToString() == code);
@@ -186,11 +193,12 @@ public class TradeTests : IDisposable
         Assert.Equal(0, Find<ComboBox>(cm, "path").SelectedIndex);
         Assert.Equal(0, Find<ComboBox>(cm, "flag").SelectedIndex);
 
+        Typed(Find<NumericUpDown>(cm, "num"), "2");
         Select(Git, Pos("GC2408"));
         Raise(Git, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, Pos("GC2408").Index));
         Assert.Equal(1, Find<ComboBox>(cm, "path").SelectedIndex);
         Assert.Equal(1, Find<ComboBox>(cm, "flag").SelectedIndex);
-        Assert.Equal(3, Find<NumericUpDown>(cm, "num").Value);
+        Assert.Equal("3", Find<NumericUpDown>(cm, "num").Text);
         // typed 2, then 3 over it: the 3 the box shows is sent
         Find<NumericUpDown>(cm, "num").Text = "2";
         Find<NumericUpDown>(cm, "num").Text = "3";
@@ -198,7 +206,10 @@ public class TradeTests : IDisposable
         Assert.True(Wait(() => Pos("GC2408") == null));
 
         Line("GC2408", 1, 0, 1, 99999, 1);
-        Assert.True(Wait(() => Orders.Rows.Count == 3 && States().Count(s => s == "未成交") == 1));
+        // an emptied box sends the box's value
+        Typed(Find<NumericUpDown>(cm, "num"), "");
+        Find<Button>(cm, "send").PerformClick();
+        Assert.True(Wait(() => Orders.Rows.Count == 4 && States().Count(s => s == "未成交") == 2));
     }
 
     [Fact]

@@ -136,6 +136,8 @@ public class WindowTests : IDisposable
         Grid.CurrentCell = Grid.Rows[1].Cells["代码"];
         Key(Grid, Keys.Control | Keys.Down);
         Assert.Equal(new[] { codes[0], codes[1], codes[3] }, Shown());
+        Call(main, "mkClick", Get<ToolStripItem>(main, "qhall"), EventArgs.Empty);
+        Assert.Equal(codes, Shown());
 
         main.Dispose();
         main = Open(18601);

@@ -39,24 +39,17 @@ namespace FuturesClient
             {
                 int num;
                 DataRow row;
-                DataRow row2;
-                int num2;
                 int num3;
                 // Ctrl+Down swaps the current row with the one shown below it (the grid shows dv,
-                // filtered and sorted). A DataRow cannot be moved, so its values are copied to a
-                // new row, the old row is removed, and the copy is inserted where the row below
-                // stood, after it. The row-count check keeps the last row from moving past the end.
+                // filtered and sorted): the row moves to where the row below stood, after it. The
+                // watch list is sorted by 自选, so there the two rows trade their 自选 numbers
+                // instead and the table keeps its order for the other views. The row-count check
+                // keeps the last row from moving past the end.
                 if (((e.Control && (e.KeyCode == Keys.Down)) && (this.dView.CurrentCell != null)) && (this.dv.Count > ((num = this.dView.CurrentCell.RowIndex) + 1))) {
                     row = this.dv[num].Row;
                     num3 = this.dt.Rows.IndexOf(this.dv[num + 1].Row);
                     if (this.CurMarket == -2) this.SwapZx(row, this.dt.Rows[num3]);
-                    row2 = this.dt.NewRow();
-                    for (num2 = 0; num2 < this.dt.Columns.Count; num2++) 
-                    {
-                        row2[num2] = row[num2];
-                    }
-                    this.dt.Rows.Remove(row);
-                    this.dt.Rows.InsertAt(row2, num3);
+                    else this.MoveRow(row, num3);
                     // AcceptChanges marks the removed and inserted rows as unchanged, so the
                     // reorder does not show up as pending edits. The selection then follows the
                     // moved row.
@@ -71,19 +64,26 @@ namespace FuturesClient
                     row = this.dv[num].Row;
                     num3 = this.dt.Rows.IndexOf(this.dv[num - 1].Row);
                     if (this.CurMarket == -2) this.SwapZx(row, this.dt.Rows[num3]);
-                    row2 = this.dt.NewRow();
-                    for (num2 = 0; num2 < this.dt.Columns.Count; num2++) 
-                    {
-                        row2[num2] = row[num2];
-                    }
-                    this.dt.Rows.Remove(row);
-                    this.dt.Rows.InsertAt(row2, num3);
+                    else this.MoveRow(row, num3);
                     this.dt.AcceptChanges();
                     this.dView.Rows[num].Selected = false;
                     this.dView.CurrentCell = this.dView.Rows[num - 1].Cells[this.代码];
                     e.Handled = true;
                 }
             }
+        }
+
+        // A DataRow cannot be moved, so its values are copied to a new row, the old row is
+        // removed, and the copy is inserted at index.
+        private void MoveRow(DataRow row, int index)
+        {
+            DataRow row2 = this.dt.NewRow();
+            for (int num2 = 0; num2 < this.dt.Columns.Count; num2++) 
+            {
+                row2[num2] = row[num2];
+            }
+            this.dt.Rows.Remove(row);
+            this.dt.Rows.InsertAt(row2, index);
         }
 
         // The watch list is sorted by 自选, a code's line in GPLIST.INI plus one, so two of its rows

@@ -5,6 +5,7 @@ using System.Data;
 using DataStruct;
 using Base;
 using System.Text;
+using System.Globalization;
 
 using System.Drawing;
 
@@ -200,6 +201,28 @@ namespace FuturesClient
         {           
             lg.Translate(fatherControl);
         }
+        /// <summary>
+        /// The number a box shows, taken as .NET's box takes it: a number is brought within
+        /// Minimum..Maximum, and a text that is no number, such as an empty box, gives Value.
+        /// Mono's box can keep its old Value after a typed key, so jobs read the text.
+        /// </summary>
+        protected static decimal NumValue(NumericUpDown box)
+        {
+            decimal v;
+            if (!decimal.TryParse(box.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out v)) return box.Value;
+            return Math.Max(box.Minimum, Math.Min(box.Maximum, v));
+        }
+
+        /// <summary>
+        /// Sets a box's value and shows it. Mono's box leaves a typed text on show when the value
+        /// set equals the one it holds, so the text is written as the box formats it.
+        /// </summary>
+        protected static void SetNum(NumericUpDown box, decimal v)
+        {
+            box.Value = v;
+            box.Text = v.ToString((box.ThousandsSeparator ? "N" : "F") + box.DecimalPlaces, CultureInfo.CurrentCulture);
+        }
+
         void ServerData_Disposed(object sender, EventArgs e)
         {
             // The entry is removed by type name, so it must match the key used in the constructor.

@@ -55,14 +55,14 @@ namespace FuturesClient.Froms
             }
             num.Minimum = 1;
             num.Maximum = Math.Max(1, Convert.ToInt32(g["num"]) - Convert.ToInt32(g["lock_num"]));
-            num.Value = num.Maximum;
+            SetNum(num, num.Maximum);
 
             DataRow[] r = Config.zyzs.Select("git_id='" + gitId + "'");
             if (r.Length > 0)
             {
-                if (r[0]["price_k"] != DBNull.Value) price_k.Value = Convert.ToDecimal(r[0]["price_k"]);
-                if (r[0]["price_y"] != DBNull.Value) price_y.Value = Convert.ToDecimal(r[0]["price_y"]);
-                num.Value = Math.Min(num.Maximum, Convert.ToDecimal(r[0]["num"]));
+                if (r[0]["price_k"] != DBNull.Value) SetNum(price_k, Convert.ToDecimal(r[0]["price_k"]));
+                if (r[0]["price_y"] != DBNull.Value) SetNum(price_y, Convert.ToDecimal(r[0]["price_y"]));
+                SetNum(num, Math.Min(num.Maximum, Convert.ToDecimal(r[0]["num"])));
             }
         }
 
@@ -70,14 +70,15 @@ namespace FuturesClient.Froms
         {
             foreach (DataRow dr in Config.zyzs.Select("git_id='" + gitId + "'"))
                 Config.zyzs.Rows.Remove(dr);
-            if (price_k.Value > 0 || price_y.Value > 0)
+            decimal k = NumValue(price_k), y = NumValue(price_y);
+            if (k > 0 || y > 0)
             {
                 DataRow row = Config.zyzs.NewRow();
                 row["git_id"] = gitId;
                 row["path"] = path;
-                row["num"] = (int)num.Value;
-                if (price_k.Value > 0) row["price_k"] = (double)price_k.Value;
-                if (price_y.Value > 0) row["price_y"] = (double)price_y.Value;
+                row["num"] = (int)NumValue(num);
+                if (k > 0) row["price_k"] = (double)k;
+                if (y > 0) row["price_y"] = (double)y;
                 Config.zyzs.Rows.Add(row);
             }
             Config.zyzs.AcceptChanges();

@@ -180,14 +180,14 @@ namespace FuturesClient.Froms
             path.SelectedIndex = Convert.ToInt32(r["path"]) == 0 ? 1 : 0;
             flag.SelectedIndex = 1;
             SetPrice(Convert.ToDouble(r["new_price"]));
-            num.Value = Math.Max(num.Minimum, Math.Min(num.Maximum, Convert.ToDecimal(r["keyong"])));
+            SetNum(num, Math.Max(num.Minimum, Math.Min(num.Maximum, Convert.ToDecimal(r["keyong"]))));
         }
 
         private void SetPrice(double p)
         {
             if (p <= 0) return;
             price.DecimalPlaces = Digits(code.Text);
-            price.Value = Math.Min(price.Maximum, (decimal)p);
+            SetNum(price, Math.Min(price.Maximum, (decimal)p));
         }
 
         /// <summary>合约所在市场的价格小数位（Config.ccmini，按市场代码）</summary>
@@ -220,8 +220,8 @@ namespace FuturesClient.Froms
             p.Path = (TrdePath)path.SelectedIndex;
             p.Flag = flag.SelectedIndex == 0 ? TrdeFlag.Open : TrdeFlag.OffSet;
             p.Type = type.SelectedIndex == 0 ? PriceType.Market : PriceType.Entrust;
-            p.Price = (double)Convert.ToDecimal(price.Text);
-            p.Num = (int)Convert.ToDecimal(num.Text);
+            p.Price = (double)NumValue(price);
+            p.Num = (int)NumValue(num);
             p.MemberId = Config.UserInfo.Id;
             p.GitId = gitId;
             if (p.ContractNoId.Length == 0 || Config.client == null) return;

@@ -107,7 +107,7 @@ namespace FuturesClient.Froms
                 DataRow r = Config.git.Rows.Find(target.Text.Split(' ')[0]);
                 if (r == null) return;
                 if (r["new_price"] != DBNull.Value) p = Convert.ToDouble(r["new_price"]);
-                num.Value = Math.Max(1, Convert.ToInt32(r["keyong"]));
+                SetNum(num, Math.Max(1, Convert.ToInt32(r["keyong"])));
             }
             else
             {
@@ -115,8 +115,8 @@ namespace FuturesClient.Froms
                 if (q != null) p = q.QLastPrice;
             }
             if (p <= 0) return;
-            price1.Value = (decimal)p;
-            price2.Value = mode.SelectedIndex == 1 ? (decimal)p : 0;
+            SetNum(price1, (decimal)p);
+            SetNum(price2, mode.SelectedIndex == 1 ? (decimal)p : 0);
         }
 
         private void add_Click(object sender, EventArgs e)
@@ -133,7 +133,7 @@ namespace FuturesClient.Froms
             t.Columns.Add("c_path", typeof(int));
             t.Columns.Add("c_flag", typeof(int));
             t.Rows.Add(pos ? 2 : 1, pos ? target.Text.Split(' ')[0] : "", pos ? "" : target.Text,
-                (double)Convert.ToDecimal(price1.Text), (double)Convert.ToDecimal(price2.Text), (int)Convert.ToDecimal(num.Text), path.SelectedIndex,
+                (double)NumValue(price1), (double)NumValue(price2), (int)NumValue(num), path.SelectedIndex,
                 flag.SelectedIndex == 0 ? (int)TrdeFlag.Open : (int)TrdeFlag.OffSet);
             DataSet ds = new DataSet();
             ds.Tables.Add(t);

@@ -44,7 +44,7 @@ namespace FuturesClient.Froms
             {
                 // Zero counts as "not set", so only positive values are sent. A market with both
                 // points at zero sends nothing.
-                if (WinPoint[n].Value > 0)
+                if (NumValue(WinPoint[n]) > 0)
                 {
                     UserSetInfo info = new UserSetInfo();
                     info.memberid = Id;
@@ -52,17 +52,17 @@ namespace FuturesClient.Froms
                     // Tag holds the market id as a boxed int from UserSet_Shown, so this unboxing
                     // cast needs exactly an int there.
                     info.market = (int)WinPoint[n].Tag;
-                    info.values = WinPoint[n].Value.ToString();
+                    info.values = NumValue(WinPoint[n]).ToString();
                     list.Add(info);
                 }
 
-                if (LostPoint[n].Value > 0)
+                if (NumValue(LostPoint[n]) > 0)
                 {
                     UserSetInfo info = new UserSetInfo();
                     info.memberid = Id;
                     info.type = 1;
                     info.market = (int)LostPoint[n].Tag;
-                    info.values = LostPoint[n].Value.ToString();
+                    info.values = NumValue(LostPoint[n]).ToString();
                     list.Add(info);
                 }
             }
