@@ -206,10 +206,15 @@ public class TradeTests : IDisposable
         Assert.True(Wait(() => Pos("GC2408") == null));
 
         Line("GC2408", 1, 0, 1, 99999, 1);
-        // an emptied box sends the box's value
-        Typed(Find<NumericUpDown>(cm, "num"), "");
+        // 2, Tab, 3 is sent; an emptied box then sends and shows that 3 again
+        Find<NumericUpDown>(cm, "num").Text = "2";
+        Typed(Find<NumericUpDown>(cm, "num"), "3");
         Find<Button>(cm, "send").PerformClick();
-        Assert.True(Wait(() => Orders.Rows.Count == 4 && States().Count(s => s == "未成交") == 2));
+        Find<NumericUpDown>(cm, "num").Text = "";
+        Find<Button>(cm, "send").PerformClick();
+        Assert.EndsWith(" 3", Find<Label>(cm, "tip").Text);
+        Assert.Equal("3", Find<NumericUpDown>(cm, "num").Text);
+        Assert.True(Wait(() => Orders.Rows.Count == 5 && States().Count(s => s == "未成交") == 3));
     }
 
     [Fact]

@@ -202,15 +202,17 @@ namespace FuturesClient
             lg.Translate(fatherControl);
         }
         /// <summary>
-        /// The number a box shows, taken as .NET's box takes it: a number is brought within
-        /// Minimum..Maximum, and a text that is no number, such as an empty box, gives Value.
-        /// Mono's box can keep its old Value after a typed key, so jobs read the text.
+        /// The number a box shows, taken as .NET's box takes it when it validates: a number is
+        /// brought within Minimum..Maximum, a text that is no number, such as an empty box, gives
+        /// Value, and the result is stored and shown. Mono's box can keep its old Value after a
+        /// typed key, so jobs read the text, and Value then holds the last number used.
         /// </summary>
         protected static decimal NumValue(NumericUpDown box)
         {
             decimal v;
-            if (!decimal.TryParse(box.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out v)) return box.Value;
-            return Math.Max(box.Minimum, Math.Min(box.Maximum, v));
+            if (!decimal.TryParse(box.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out v)) v = box.Value;
+            SetNum(box, Math.Max(box.Minimum, Math.Min(box.Maximum, v)));
+            return box.Value;
         }
 
         /// <summary>
