@@ -139,6 +139,7 @@ public class WindowTests : IDisposable
         Call(main, "mkClick", Get<ToolStripItem>(main, "qhall"), EventArgs.Empty);
         Assert.Equal(codes, Shown());
 
+        Quote.StockClient.Stop();
         main.Dispose();
         main = Open(18601);
         Call(main, "zxbtn_Click", null, EventArgs.Empty);
