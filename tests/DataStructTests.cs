@@ -61,10 +61,13 @@ public class DataStructTests
     }
 
     [Theory]
-    [InlineData("stock")]
-    [InlineData("baidu")]
-    [InlineData("old")]
-    public void ReceiverSendsReceivesAndReportsTheDrop(string kind)
+    [InlineData("stock", false)]
+    [InlineData("baidu", false)]
+    [InlineData("old", false)]
+    [InlineData("stock", true)]
+    [InlineData("baidu", true)]
+    [InlineData("old", true)]
+    public void ReceiverSendsReceivesAndReportsTheDrop(string kind, bool midFrame)
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -90,6 +93,7 @@ public class DataStructTests
                 Assert.True(l.Got.WaitOne(5000));
                 Assert.Equal("行情", Encoding.UTF8.GetString(l.Data));
                 Assert.Equal((int)Command.MARKET_GET, l.Cmd);
+                if (midFrame) s.Write(frame, 0, 15); // the line drops inside a payload
             }
             Assert.True(l.Dropped.WaitOne(5000));
         }

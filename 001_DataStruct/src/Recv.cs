@@ -95,11 +95,13 @@ namespace DataStruct
             {
                 Funcoins.ShowError(ex);
                 _run = false;
+                clientsocket.Close();
                 clientsocket = null;
                 if (ServerFail != null && !Exit)
                 {
                     ServerFail();
                 }
+                return false;
             }
              return true;
         }
@@ -117,8 +119,10 @@ namespace DataStruct
                 {
 
                     Funcoins.ShowError(e1);
+                    Socket s = clientsocket;
                     clientsocket = null;
                     _run = false;
+                    if (s != null) s.Close();
    
                 }
             }
@@ -135,7 +139,7 @@ namespace DataStruct
             BinaryFormatter b = new BinaryFormatter();
             MemoryStream m = new MemoryStream();
             b.Serialize(m, data);
-            return m.GetBuffer();
+            return m.ToArray();
         }
         /// <summary>
         /// 反序列化对象
@@ -214,6 +218,9 @@ namespace DataStruct
             
                             if (clientsocket.Available == 0)
                             {
+                                //数据未收完时服务器断线
+                                if (clientsocket.Poll(1000, SelectMode.SelectRead) && clientsocket.Available == 0)
+                                    break;
                                 System.Threading.Thread.Sleep(100);
                                 continue;
                             }
@@ -227,7 +234,7 @@ namespace DataStruct
                                 alreadyReadDataLen += len;
                             
                         }
-                        if (!_run)
+                        if (!_run || alreadyReadDataLen < dataResultCount)
                         {
  
                             break;
@@ -261,8 +268,6 @@ namespace DataStruct
                 Funcoins.ShowError(e); 
             }
 
-            ConnectLink = false;
-
             try
             {
                 if (clientsocket != null)
@@ -273,6 +278,7 @@ namespace DataStruct
             }
             catch { }
             clientsocket = null;
+            ConnectLink = false;
 
             Console.WriteLine("退出 StockRecv");
             if (ServerDisconnect != null && !Exit)
@@ -385,6 +391,7 @@ namespace DataStruct
             catch
             {
                 _run = false;
+                clientsocket.Close();
                 clientsocket = null;
                 if (!first)
                 {
@@ -411,8 +418,10 @@ namespace DataStruct
                 }
                 catch
                 {
+                    Socket s = clientsocket;
                     clientsocket = null;
                     _run = false;
+                    if (s != null) s.Close();
                    
                 }
             }
@@ -536,6 +545,9 @@ namespace DataStruct
 
                             if (clientsocket.Available == 0)
                             {
+                                //数据未收完时服务器断线
+                                if (clientsocket.Poll(1000, SelectMode.SelectRead) && clientsocket.Available == 0)
+                                    break;
                                 System.Threading.Thread.Sleep(100);
                                 continue;
                             }
@@ -548,7 +560,7 @@ namespace DataStruct
                                 alreadyReadDataLen += len;
                            
                         }
-                        if (!_run)
+                        if (!_run || alreadyReadDataLen < dataResultCount)
                         {
                             Console.WriteLine("数据错误5");
  
@@ -583,9 +595,7 @@ namespace DataStruct
  
             Console.WriteLine("退出biadurecv: Exit="+Exit+" run:"+_run);
              
-   
-            ConnectLink = false;
- 
+    
             try
             {
                 if (clientsocket != null)
@@ -596,6 +606,7 @@ namespace DataStruct
             }
             catch { }
             clientsocket = null;
+            ConnectLink = false;
             if (ServerDisconnect != null && !Exit)
                 ServerDisconnect();
         }
@@ -625,9 +636,9 @@ namespace DataStruct
 
         public string _host;
         private int _port;
-        static bool IsConnectionSuccessful = false;
-        static Exception socketexception;
-        static ManualResetEvent TimeoutObject = new ManualResetEvent(false);
+        bool IsConnectionSuccessful = false;
+        Exception socketexception;
+        ManualResetEvent TimeoutObject = new ManualResetEvent(false);
         #region 属性
 
         public string ipAddress { get { return _host; } set { _host = value; } }
@@ -678,7 +689,7 @@ namespace DataStruct
         }
 
 
-        private static void CallBackMethod(IAsyncResult asyncresult)
+        private void CallBackMethod(IAsyncResult asyncresult)
         {
             try
             {
@@ -721,6 +732,7 @@ namespace DataStruct
                 }
                 else
                 {
+                    socket.Close();
                     return null;
                 }
             }
@@ -762,10 +774,13 @@ namespace DataStruct
                 }
                 else
                 {
+                    clientsocket.Close();
+                    clientsocket = null;
                     if (ServerDisconnect != null && !Exit)
                     {
                         ServerDisconnect();
                     }
+                    return false;
                 }
             }
             catch (Exception ex)
@@ -807,8 +822,10 @@ namespace DataStruct
                 }
                 catch
                 {
+                    Socket s = clientsocket;
                     clientsocket = null;
                     _run = false;
+                    if (s != null) s.Close();
 
                 }
             }
@@ -913,6 +930,9 @@ namespace DataStruct
 
                             if (clientsocket.Available == 0)
                             {
+                                //数据未收完时服务器断线
+                                if (clientsocket.Poll(1000, SelectMode.SelectRead) && clientsocket.Available == 0)
+                                    break;
                                 System.Threading.Thread.Sleep(100);
                                 continue;
                             }
@@ -925,7 +945,7 @@ namespace DataStruct
                                 alreadyReadDataLen += len;
          
                         }
-                        if (!_run)
+                        if (!_run || alreadyReadDataLen < dataResultCount)
                         {
                             break;
                         }
@@ -957,8 +977,6 @@ namespace DataStruct
                 Console.WriteLine(e.StackTrace.ToString());
             }
             
-            ConnectLink = false;
-
             try
             {
                 if (clientsocket != null)
@@ -969,6 +987,7 @@ namespace DataStruct
             }
             catch { }
             clientsocket = null;
+            ConnectLink = false;
 
             Console.WriteLine("退出 oldRecv");
             if (ServerDisconnect != null && !Exit)
