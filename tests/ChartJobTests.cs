@@ -38,7 +38,7 @@ public class ChartJobTests : IDisposable
         {
             StockBase sb = new StockBase { symbol = Codes[i], symbol_name = "名" + i, digit = 1, MarketIndex = i };
             Q.StockBaseList[i] = Q.StockBaseIndex[Codes[i]] = sb;
-            Q.data[Codes[i]] = new MiniTapAPIQuoteWhole { ContractNoId = Codes[i], market = 1, QPreSettlePrice = 100 + i, QLastPrice = 101, DateTimeStamp = "2026-12-13 10:00:00" };
+            Q.data[Codes[i]] = new MiniTapAPIQuoteWhole { ContractNoId = Codes[i], market = (byte)(1 + i % 2), QPreSettlePrice = 100 + i, QLastPrice = 101, DateTimeStamp = "2026-12-13 10:00:00" };
         }
         ms = new MainStock();
         Q.StockClient.Start();
@@ -210,6 +210,10 @@ public class ChartJobTests : IDisposable
         Assert.Equal(Codes[0], st.StkCode);
         Call("Stock_KeyDown", st, new KeyEventArgs(Keys.Prior));
         Assert.Equal(Codes[2], st.StkCode);
+        // hidden by the market filter, the contract pages to the one before it in the table
+        Call("mkClick", new ToolStripButton { Tag = 2 }, EventArgs.Empty);
+        Call("Stock_KeyDown", st, new KeyEventArgs(Keys.Prior));
+        Assert.Equal(Codes[1], st.StkCode);
         Call("Stock_KeyDown", st, new KeyEventArgs(Keys.F5));
         Assert.False(st.ShowFs);
         Call("Stock_KeyPress", st, new KeyPressEventArgs((char)27));

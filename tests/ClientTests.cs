@@ -75,10 +75,10 @@ public class ClientTests
     static MainStock Board()
     {
         MainStock m = NewMain(18200);
-        Call(m, "DataProcess", (int)Command.STOCK_LIST, Funcoins.ArrayToByte(new StockBase[] { Contract("IF2406", "沪深300", 2, 1), Contract("CU2407", "沪铜", 0, 2) }));
+        Call(m, "DataProcess", (int)Command.STOCK_LIST, Funcoins.ArrayToByte(new StockBase[] { Contract("IF2406", "沪深300", 2, 1), Contract("cu2407", "沪铜", 0, 2) }));
         Thread t = new Thread(() => FB.StockClient.CuLiHandle((int)Command.MARKET_GET, Encoding.UTF8.GetBytes("1,中金所|2,上期所")));
         t.Start(); t.Join(); Application.DoEvents();
-        Call(m, "DataProcess", (int)Command.PUSHHQTAP, Funcoins.ArrayToByte(new MiniTapAPIQuoteWhole[] { Quote("IF2406", 1, 3535.5, 3500, 12345678), Quote("CU2407", 2, 69800, 70000, 900) }));
+        Call(m, "DataProcess", (int)Command.PUSHHQTAP, Funcoins.ArrayToByte(new MiniTapAPIQuoteWhole[] { Quote("IF2406", 1, 3535.5, 3500, 12345678), Quote("cu2407", 2, 69800, 70000, 900) }));
         Call(m, "test_Shown", m, EventArgs.Empty);
         return m;
     }
@@ -98,8 +98,8 @@ public class ClientTests
         Assert.Equal("35.50", r["涨跌"]);
         Assert.Equal(1.01, (double)r["幅度"], 2);
         Assert.Equal("1234万", r["成交量"]);
-        Assert.Equal("69800", Row(m, "CU2407")["最新"]);
-        Assert.Equal("-200", Row(m, "CU2407")["涨跌"]);
+        Assert.Equal("69800", Row(m, "cu2407")["最新"]);
+        Assert.Equal("-200", Row(m, "cu2407")["涨跌"]);
 
         // The next quote moves the price and keeps the previous one in the shadow column.
         Call(m, "DataProcess", (int)Command.PUSHHQTAP, Funcoins.ArrayToByte(new MiniTapAPIQuoteWhole[] { Quote("IF2406", 1, 3540, 3500, 900) }));
@@ -119,13 +119,18 @@ public class ClientTests
         o.Last = o.Open = o.High = o.Low = 3570;
         o.LastClose = 3500;
         o.Volume = 12345678;
-        Call(m, "DataProcess", (int)Command.PUSHOFFERLIST, Funcoins.ArrayToByte(new StockOffer[] { o }));
+        StockOffer cu = o;
+        cu.ContractNoId = "cu2407";
+        cu.Last = 70100;
+        cu.LastClose = 70000;
+        Call(m, "DataProcess", (int)Command.PUSHOFFERLIST, Funcoins.ArrayToByte(new StockOffer[] { o, cu }));
         DataRow r = Row(m, "IF2406");
         Assert.Equal("3570.00", r["最新"]);
         Assert.Equal("70.00", r["涨跌"]);
         Assert.Equal(2.0, (double)r["幅度"], 2);
         Assert.Equal("1234万", r["成交量"]);
         Assert.Equal(Funcoins.TimeStampConvertToDateTime(1717380005).ToString("HH:mm:ss"), r["刷新时间"]);
+        Assert.Equal("100", Row(m, "cu2407")["涨跌"]);
         m.Dispose();
     }
 
@@ -143,7 +148,7 @@ public class ClientTests
 
         Call(m, "mkClick", second, EventArgs.Empty);
         Assert.Equal(1, dv.Count);
-        Assert.Equal("CU2407", dv[0]["代码"]);
+        Assert.Equal("cu2407", dv[0]["代码"]);
         Call(m, "mkClick", all, EventArgs.Empty);
         Assert.Equal(2, dv.Count);
         m.Dispose();

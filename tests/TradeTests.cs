@@ -137,6 +137,12 @@ public class TradeTests : IDisposable
         Assert.False(Find<Panel>(cm, "loginPanel").Visible);
         Assert.True(Find<ComboBox>(cm, "code").Items.Contains("CL2407"));
         Assert.Equal(1000, Config.Multiplier[2]);
+
+        // of two forms of one type, the older one's closing leaves the newer registered
+        ServerData older = new ServerData(), newer = new ServerData();
+        older.Dispose();
+        Assert.Same(newer, Config.Serdata["ServerData"]);
+        newer.Dispose();
     }
 
     [Fact]
@@ -167,6 +173,10 @@ public class TradeTests : IDisposable
         Assert.Equal(y.ToString("0.00") + "USD", r.Cells["yk"].Value);
         Assert.Equal(y > 0 ? Color.Red : Color.Green, r.Cells["yk"].Style.ForeColor);
         Assert.Equal(Color.Red, r.Cells["fx"].Style.ForeColor);
+        // a position in another currency is coloured as well
+        r.Cells["yk"].Style.ForeColor = Color.Empty;
+        Config.git.Rows.Find(r.Cells["id"].Value.ToString())["name"] = "JPY";
+        Assert.True(Wait(() => r.Cells["yk"].Value.ToString().EndsWith("JPY") && r.Cells["yk"].Style.ForeColor != Color.Empty, 8000));
         Assert.True(Wait(() => Orders.Rows[0].Cells["mm"].Style.ForeColor == Color.Red));
         // a close order, then an open one: the open row comes first again and loses the close colour
         Line("CL2407", 1, 1, 0, 0, 1);
@@ -230,6 +240,18 @@ public class TradeTests : IDisposable
         Assert.True(Wait(() => States().Count(s => s == "已撤单") == 1));
         Raise(Find<Control>(Trde, "garratixBtn6"), "OnClick", EventArgs.Empty);
         Assert.True(Wait(() => States().Count(s => s == "已撤单") == 3));
+
+        // an order list of a new order and one already shown adds the one and replaces the other
+        DataTable shown = (DataTable)Orders.DataSource, list = shown.Clone();
+        list.ImportRow(shown.Rows[0]);
+        list.ImportRow(shown.Rows[1]);
+        list.Rows[0]["id"] = 9999;
+        list.Rows[0]["e_sta"] = list.Rows[1]["e_sta"] = "未成交";
+        DataSet ds = new DataSet();
+        ds.Tables.Add(list);
+        Trde.RecvData(Funcoins.GetBinaryFormatDataSet(ds), Command.m_loit_profit_list);
+        Assert.Equal(4, Orders.Rows.Count);
+        Assert.Equal(2, States().Count(s => s == "未成交"));
     }
 
     [Fact]

@@ -149,20 +149,20 @@ namespace FuturesClient
                         }
                     }
                     // The current contract is not in the view, for example because the market
-                    // filter hides it. Fall back to the full table, stepping by 序号. This treats 序号
-                    // as a 0-based row index, but it is assigned as i + 1 at start-up and
-                    // rewritten as 1-based text in mkClick. When the code is not found at all, the
-                    // first view row is used, which throws if the view is empty.
+                    // filter hides it. Fall back to the full table, stepping from the row's place
+                    // in it (序号 is 1-based and renumbered per view by mkClick). When the code is
+                    // not found at all, the first view row is used; an empty view pages nowhere.
                     if (row == null)
                     {
                         if ((rowArray = this.dt.Select(this.索引 + "=" + str)).Length <= 0)
                         {
+                            if (tb.Rows.Count == 0) return;
                             row = tb.Rows[0];
                         }
                         else
                         {
                             row2 = rowArray[0];
-                            num2 = (int)row2[this.序号];
+                            num2 = this.dt.Rows.IndexOf(row2);
                             row = ((num2 + 1) < this.dt.Rows.Count) ? this.dt.Rows[num2 + 1] : this.dt.Rows[0];
                         }
                     }
@@ -201,15 +201,15 @@ namespace FuturesClient
                             break;
                         }
                     }
-                    // Same fallback as PageDown: step back through the full table by 序号, wrapping
-                    // to the last row when 序号 is 0. When the code is not found, use the first view
-                    // row.
+                    // Same fallback as PageDown: step back through the full table from the row's
+                    // place, wrapping to the last row from the first. When the code is not found,
+                    // use the first view row.
                     if (row == null)
                     {
                         if ((rowArray = this.dt.Select(this.索引 + "=" + str)).Length > 0)
                         {
                             row2 = rowArray[0];
-                            if ((num2 = (int)row2[this.序号]) > 0)
+                            if ((num2 = this.dt.Rows.IndexOf(row2)) > 0)
                             {
                                 row = this.dt.Rows[num2 - 1];
                             }
@@ -220,6 +220,7 @@ namespace FuturesClient
                         }
                         else
                         {
+                            if (tb.Rows.Count == 0) return;
                             row = tb.Rows[0];
                         }
                     }
@@ -609,6 +610,7 @@ namespace FuturesClient
                     this.dView.Columns[str4].Width = num17;
                 }
                 ef3 = g.MeasureString("刷新时间 8888", this.dView.ColumnHeadersDefaultCellStyle.Font, 0x7d0, StringFormat.GenericDefault);
+                g.Dispose();
                 num18 = Convert.ToInt32(ef3.Width) + 10;
                 this.dView.Columns[this.名称].Width = num18;
                 this.dView.Columns[this.代码].Width = 150;
@@ -687,6 +689,8 @@ namespace FuturesClient
                         {
                             tbns[i].Text = str20;
                             tbns[i].Tag = item.Tag;
+                            // DataProcess may have attached it already; one click runs mkClick once.
+                            tbns[i].Click -= new EventHandler(this.mkClick);
                             tbns[i].Click +=new EventHandler(this.mkClick);
                         }
                     }

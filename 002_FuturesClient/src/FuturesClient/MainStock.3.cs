@@ -91,6 +91,8 @@ namespace FuturesClient
                                 ToolStripButton[] tsbtn = { qhbtn1, qhbtn2, qhbtn3, qhbtn4, qhbtn5, qhbtn6, qhbtn7, qhbtn8 };
                                 int n = Base.marklist.Length;
                                 int k;
+                                // A list received again, as after a reconnect, replaces the entries.
+                                qhall.DropDownItems.Clear();
 
                                 for (k = 0; k < n; k++)
                                 {
@@ -111,9 +113,11 @@ namespace FuturesClient
 
                                         // The click handler is attached only while the button is
                                         // hidden. A repeated market list that finds the button
-                                        // already visible does not subscribe it a second time.
+                                        // already visible does not subscribe it a second time, and
+                                        // one hidden by a shorter list drops its old handler first.
                                         if (!tsbtn[k].Visible)
                                         {
+                                            tsbtn[k].Click -= new EventHandler(mkClick);
                                             tsbtn[k].Click += new EventHandler(mkClick);
                                             tssep[k].Visible = true;
                                             tsbtn[k].Visible = true;
@@ -317,12 +321,12 @@ namespace FuturesClient
                                     StockBase sb = Base.StockBaseIndex[symbol];
 
 
-                                    string code = sf.ContractNoId;
+                                    string code = sf.ContractNoId.ToUpper();
                                     string sym = code.GetHashCode().ToString("D10");
                                     int isym = Convert.ToInt32(sym);
 
                                     // The row is found the same way as in the quote branch, from
-                                    // the hash of ContractNoId.
+                                    // the hash of the upper-cased ContractNoId.
                                     DataRow[] drs = dt.Select(索引 + "=" + isym);
                                     if (drs.Length == 1)
                                     {

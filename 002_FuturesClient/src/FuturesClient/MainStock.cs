@@ -216,8 +216,9 @@ namespace FuturesClient
             // and code "IF2309", four spaces are added before the name.
             string zz = "                                                       ";
             // The typed text is matched anywhere inside the code column. Single quotes are doubled
-            // so a quote in the input cannot end the filter string early.
-            DataRow[] rows = dt.Select("[" + 代码 + "] like '%" + key.Replace("'", "''") + "%'");
+            // so a quote in the input cannot end the filter string early, and the pattern's own
+            // characters [ ] * % are bracketed so they match as typed.
+            DataRow[] rows = dt.Select("[" + 代码 + "] like '%" + System.Text.RegularExpressions.Regex.Replace(key, @"[\[\]*%]", "[$0]").Replace("'", "''") + "%'");
 
             for (int i = 0; i < rows.Length; i++)
             {
@@ -333,9 +334,9 @@ namespace FuturesClient
             if (Board1.Visible)
             {
                 DataGridViewCell cell = dView.CurrentCell;
-                // With the board visible but no row selected, the method returns with GCode left
-                // empty.
-                if (cell == null) return;
+                // With the board visible but no row selected, the method returns with GCode put
+                // back.
+                if (cell == null) { GCode = s; return; }
                 int index = cell.RowIndex;
                 s = (string)dView.Rows[index].Cells[代码].Value;
                 GMark = (int)dView.Rows[index].Cells[市场].Value;
@@ -429,6 +430,9 @@ namespace FuturesClient
            
         }
 
+        // The cell fonts are made once: formatting runs for every cell on every paint.
+        private System.Drawing.Font nameFont, cellFont;
+
         private void dView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             string key = dView.Columns[e.ColumnIndex].Name;
@@ -437,10 +441,10 @@ namespace FuturesClient
             if (key == 名称)
             {
                 e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-                e.CellStyle.Font = new System.Drawing.Font(Base.t_fontname, Base.t_width);
+                e.CellStyle.Font = nameFont ?? (nameFont = new System.Drawing.Font(Base.t_fontname, Base.t_width));
             }
             else
-                e.CellStyle.Font = new System.Drawing.Font(Base.p_fontname, 12);
+                e.CellStyle.Font = cellFont ?? (cellFont = new System.Drawing.Font(Base.p_fontname, 12));
 
             if (key == 序号)
             {

@@ -32,39 +32,42 @@ namespace FuturesClient
 
             // GBK encoding lets Chinese headers display correctly when the CSV opens in Excel on a
             // Chinese system.
-            StreamWriter sw = new StreamWriter(new FileStream(fileName, FileMode.Create), Encoding.GetEncoding("GBK"));
-            for (i = 0; i <= dt.Columns.Count - 1; i++)
+            // The writer is closed by using, so an error on the way leaves no file locked.
+            using (StreamWriter sw = new StreamWriter(new FileStream(fileName, FileMode.Create), Encoding.GetEncoding("GBK")))
             {
-                sb.Append(dt.Columns[i].HeaderText);
-                sb.Append(",");
-            }
-
-            // Drops the trailing comma after the last header.
-            sb.Remove(sb.Length - 1, 1);
-            sw.WriteLine(sb);
-            for (int j = 0; j < dt.Rows.Count; ++j)
-            {
-                sbContent.Remove(0, sbContent.Length);
                 for (i = 0; i <= dt.Columns.Count - 1; i++)
                 {
-                    try
-                    {
-                        sbContent.Append(dt.Rows[j].Cells[i].Value.ToString());
-                    }
-                    catch (Exception e)
-                    {
-                        Console.WriteLine(e.ToString());
-                        Console.WriteLine(e.Message.ToString());
-                        Console.WriteLine(e.StackTrace.ToString());
-                        // A cell that cannot be read, including a null value, is written as "0".
-                        sbContent.Append("0");
-                    }
-                    sbContent.Append(",");
+                    sb.Append(dt.Columns[i].HeaderText);
+                    sb.Append(",");
                 }
-                sbContent.Remove(sbContent.Length - 1, 1);
-                sw.WriteLine(sbContent);
+
+                // Drops the trailing comma after the last header.
+                sb.Remove(sb.Length - 1, 1);
+                sw.WriteLine(sb);
+                for (int j = 0; j < dt.Rows.Count; ++j)
+                {
+                    sbContent.Remove(0, sbContent.Length);
+                    for (i = 0; i <= dt.Columns.Count - 1; i++)
+                    {
+                        try
+                        {
+                            // Quoted, with quotes doubled, so a comma, quote or line break stays in its column.
+                            sbContent.Append("\"" + dt.Rows[j].Cells[i].Value.ToString().Replace("\"", "\"\"") + "\"");
+                        }
+                        catch (Exception e)
+                        {
+                            Console.WriteLine(e.ToString());
+                            Console.WriteLine(e.Message.ToString());
+                            Console.WriteLine(e.StackTrace.ToString());
+                            // A cell that cannot be read, including a null value, is written as "0".
+                            sbContent.Append("0");
+                        }
+                        sbContent.Append(",");
+                    }
+                    sbContent.Remove(sbContent.Length - 1, 1);
+                    sw.WriteLine(sbContent);
+                }
             }
-            sw.Close();
             System.Diagnostics.Process.Start(fileName); 
         }
 
@@ -86,7 +89,8 @@ namespace FuturesClient
             //文件存在就删掉
             if (File.Exists(fileName))
             {
-                File.Delete(fileName);
+                // A file held open elsewhere throws on Windows; the check below then tells so.
+                try { File.Delete(fileName); } catch (IOException) { }
                 // If the file still exists after the delete, it is taken to be held open
                 // elsewhere, so the export stops here and no workbook is written.
                 if (File.Exists(fileName))
@@ -227,8 +231,10 @@ namespace FuturesClient
 
         void ServerData_Disposed(object sender, EventArgs e)
         {
-            // The entry is removed by type name, so it must match the key used in the constructor.
-            Config.Serdata.Remove(this.GetType().Name);
+            // The entry is removed by type name, so it must match the key used in the constructor;
+            // a newer form of the same type that has replaced it keeps its entry.
+            if (Config.Serdata[this.GetType().Name] == this)
+                Config.Serdata.Remove(this.GetType().Name);
         }
         public void RecvData(byte[] data, Command cm)
         {

@@ -191,17 +191,14 @@ namespace FuturesClient.Froms
                     {
                         DataSet dt = Funcoins.RetrieveDataSet(data);
                         DataTable table = dt.Tables[0];
-                        // Only the first incoming row's id is checked, and its old version is
-                        // replaced. A later row whose id already exists makes Rows.Add throw on
-                        // the primary key; this catch absorbs it and leaves the remaining rows
-                        // unadded. entrust is null before the first m_entrust reply, which also
-                        // lands here.
-                        if (entrust.Rows.Find(table.Rows[0]["id"].ToString()) != null)
-                        {
-                            entrust.Rows.Find(table.Rows[0]["id"].ToString()).Delete();
-                        }
+                        // Each incoming row replaces the order of its id, if there is one. entrust
+                        // is null before the first m_entrust reply, which lands in this catch.
                         foreach (DataRow row in table.Rows)
                         {
+                            if (entrust.Rows.Find(row["id"].ToString()) != null)
+                            {
+                                entrust.Rows.Find(row["id"].ToString()).Delete();
+                            }
                             entrust.Rows.Add(row.ItemArray);
                         }
                         // Sorted by id, highest first, and scrolled to the top so the highest id
@@ -481,10 +478,9 @@ namespace FuturesClient.Froms
             {
                 for (int i = 0; i < dataGridView1.Rows.Count; i++)
                 {
-                    // Parses yk after removing the USD, HKD and EUR suffixes. Any other text left
-                    // in the value makes Convert throw, and the catch then ends colouring for this
-                    // row and all later ones.
-                    double yk = Convert.ToDouble(dataGridView1.Rows[i].Cells["yk"].Value.ToString().Replace("USD", "").Replace("HKD", "").Replace("EUR", ""));
+                    // Parses the amount at the head of yk, before its currency name, whatever the
+                    // currency.
+                    double yk = Convert.ToDouble(System.Text.RegularExpressions.Regex.Match(dataGridView1.Rows[i].Cells["yk"].Value.ToString(), @"^-?[\d.,]+").Value);
                     //设置买卖颜色
                     if (dataGridView1.Rows[i].Cells["fx"].Value.ToString() == GetText("买"))
                     {
