@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -151,6 +152,16 @@ public class ClientTests
         Assert.Equal("cu2407", dv[0]["代码"]);
         Call(m, "mkClick", all, EventArgs.Empty);
         Assert.Equal(2, dv.Count);
+
+        // a lower-case code added to 自选 is marked there
+        string cwd = Directory.GetCurrentDirectory(), dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.SetCurrentDirectory(Directory.CreateDirectory(dir).FullName);
+        DataGridView g = (DataGridView)F(m, "dView");
+        g.CurrentCell = g.Rows[Row(m, "cu2407").Table.Rows.IndexOf(Row(m, "cu2407"))].Cells["代码"];
+        Call(m, "pm15_Click", null, EventArgs.Empty);
+        Directory.SetCurrentDirectory(cwd);
+        Directory.Delete(dir, true);
+        Assert.Equal(1, Row(m, "cu2407")["自选"]);
         m.Dispose();
     }
 

@@ -641,7 +641,7 @@ namespace FuturesClient
                         {
                             // The code is turned into the same hash key used for the 索引 column
                             // when the rows were created.
-                            code = line.GetHashCode().ToString("D10");
+                            code = line.ToUpper().GetHashCode().ToString("D10");
                             rowArray2 = this.dt.Select(this.索引 + "=" + code);
                             if (rowArray2.Length > 0)
                             {

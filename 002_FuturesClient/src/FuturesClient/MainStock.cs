@@ -643,10 +643,10 @@ namespace FuturesClient
                         // of this loop.
                         Application.DoEvents();
                         // The watchlist file holds codes, and the table's index column holds each
-                        // code's string hash as a ten-digit number. The same conversion is used
+                        // upper-cased code's string hash as a ten-digit number. The same conversion is used
                         // here, in pm15_Click and in dp1_Click, so all three must stay in step.
                         // String.GetHashCode is not promised to be stable across runtimes.
-                        string key = slist[i].GetHashCode().ToString("D10");
+                        string key = slist[i].ToUpper().GetHashCode().ToString("D10");
                         DataRow[] rows1 = dt.Select(索引 + "=" + key);
                         if (rows1.Length > 0)
                         {
@@ -782,7 +782,7 @@ namespace FuturesClient
             string key = s.Substring(2);
             string s1 = key;
 
-            s1 = s1.GetHashCode().ToString("D10");
+            s1 = s1.ToUpper().GetHashCode().ToString("D10");
             DataRow[] rows = dt.Select(索引 + "=" + s1);
             if (rows.Length > 0)
             {
@@ -940,7 +940,7 @@ namespace FuturesClient
             slist.Dispose();
 
 
-            string key = Gcode.GetHashCode().ToString("D10");
+            string key = Gcode.ToUpper().GetHashCode().ToString("D10");
             // Convert.ToInt32 accepts the negative form that D10 gives for a negative hash, so the
             // select string matches the integer index column.
             int id = Convert.ToInt32(key);
