@@ -643,8 +643,9 @@ namespace FuturesClient
                         // of this loop.
                         Application.DoEvents();
                         // The watchlist file holds codes, and the table's index column holds each
-                        // upper-cased code's string hash as a ten-digit number. The same conversion is used
-                        // here, in pm15_Click and in dp1_Click, so all three must stay in step.
+                        // upper-cased code's string hash as a ten-digit number. The same conversion
+                        // is used here, in pm15_Click and in dp1_Click, so all three must stay in
+                        // step.
                         // String.GetHashCode is not promised to be stable across runtimes.
                         string key = slist[i].ToUpper().GetHashCode().ToString("D10");
                         DataRow[] rows1 = dt.Select(索引 + "=" + key);
